@@ -1,0 +1,68 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace Pisanie_Bezwzrokowe
+{
+	public partial class OpisSprajta
+	{
+		/// <summary>
+		/// rect holds the source cells in the sheet. rectDestL holds per-instance destinations,
+		/// used for clouds and letters.
+		/// </summary>
+		public Rectangle[] rect;
+		public Rectangle[] rectDestL;
+		public int iSzerokosc;
+		public int iWysokosc;
+		public float iAktualnaKlatka;
+		public int iWszystkieKlatki;
+		public Bitmap PowierzchniaIdzie;
+		public int iPozycjaY;
+		public int iOkres;
+		/// <summary>
+		/// The seed is the current millisecond mod 100, so it lies between -50 and 50 and gives at
+		/// most 101 distinct sequences.
+		/// </summary>
+		public Random Rand = new Random(Convert.ToInt16(Math.IEEERemainder((double)DateTime.Now.Millisecond,100)));
+
+		public OpisSprajta()
+		{
+		}
+	
+		public void Dispose()
+		{
+			PowierzchniaIdzie.Dispose();
+		}
+    
+		/// <summary>
+		/// iAdd 2 advances one frame per call. Above 2 it advances by 1/iAdd, so 4 means a new
+		/// frame every 4 calls. Below 2 the frame is left as set by the caller.
+		/// </summary>
+		public void WyswietlSprajta(Graphics dc,Bitmap bmp,Rectangle rectDest,float iAdd)
+		{
+			// nie uzywajac iAdd mozemy normalnie animowac bez
+			// opoznien wprowadzanych przez tent kod
+
+    		if (iAdd==2.0f)
+			{
+				// bitmapa animacji *default prescale = wszystkie klatki
+				if (iAktualnaKlatka<iWszystkieKlatki-1)
+					iAktualnaKlatka+=1.0f;	// wyswietl nastepna klatke aktualizujac iAktKlatke
+				else iAktualnaKlatka=0;	// a jak nie ma kolejnych klatek to od nowa
+       		}  
+
+			if (iAdd>2.0f)
+			{	// gdy iAdd przekroczy 2, zaczyna wyswietlac klatki wolniej tj. w 
+				// kazdym cyklu dodajac mniej niz jakis maly wutek
+				if (iAktualnaKlatka<iWszystkieKlatki-1)
+					iAktualnaKlatka+=1/iAdd;	//czesciami
+				else iAktualnaKlatka=0;	// a jak nie ma kolejnych klatek to od nowa
+			}
+
+			// wyswietl bitmape - uzywajac argumentu zapytania o anim, nie ma potrzeby gdy jest pusty
+			dc.DrawImage(bmp,rectDest,rect[Convert.ToInt16(iAktualnaKlatka)],GraphicsUnit.Pixel);
+		}
+
+		
+	}
+}

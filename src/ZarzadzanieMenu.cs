@@ -1,0 +1,57 @@
+using System.Drawing;
+
+namespace Pisanie_Bezwzrokowe
+{
+	/// <summary>
+	/// Summary description for ZarzadzanieMenu.
+	/// </summary>
+	public class ZarzadzanieMenu
+	{
+		public void DrawMenu (int iAktywneOkno, Form1 f1)
+		{
+			// recWindow and case 2 have no use here; any other window index draws nothing.
+			Rectangle recWindow = new Rectangle (f1.Left + 5, f1.Top+30, 805, 630);
+			Graphics dc;
+			switch (iAktywneOkno)
+			{
+				case 0: //-----------------------menu głowne-----------
+					f1.varMenuGlowne.DrawMenuGlowne (f1.stringi, f1);
+					break;
+
+				case 1:	//---------------------menu kurs---------------
+					f1.varMenuKurs.DrawMenuKurs (f1.stringi, f1);
+					break;
+
+				case 3:	//------------------ kontinki---------------------
+					// Clear the panel's drawing surface to the lesson background before the panel
+					// draws itself and copies the result to the screen.
+					dc = f1.PanelStat.GetDC ();
+					dc.Clear (f1.varEkranLekcji.clrTlo);
+					f1.PanelStat.Draw();
+					f1.PanelStat.DrawDC ();
+					break;
+
+				case 4:
+					Graphics dc2 = f1.PanelLog.GetDC ();
+							dc2.Clear (f1.varEkranLekcji.clrTlo);
+						f1.PanelLog.Draw();
+						f1.PanelLog.DrawDC ();
+						
+					break;
+					
+				
+				case 5://----------------Pomoc---------------------
+					f1.PanelPomoc.Draw ();
+					break;
+
+				case 6://-------------panel nowej lekcji------------
+					f1.varEkranLekcji.DrawPanel (f1);
+					break;
+
+
+				default: break;
+			}
+		}
+		
+	}
+}
