@@ -28,7 +28,7 @@ namespace Pisanie_Bezwzrokowe
 		public CyfrowyPasek()
 		{
 			InitializeComponent();
-            bmp = new Bitmap("Graphics\\podpowiedz.jpg");
+            bmp = new Bitmap("Graphics/podpowiedz.jpg");
             bmp.MakeTransparent(Color.White);
             dc = Graphics.FromImage(bmp);
 		}

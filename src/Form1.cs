@@ -132,7 +132,7 @@ namespace Pisanie_Bezwzrokowe
 						TimeSpan Ts = dt1.Subtract(dt);
 						TimeSpan Ts1 = dt1.Subtract(dtPauza);
 						//oblicz sumarycznych
-						if (Ts.Seconds > 5)
+						if (Ts.Seconds >= 5)
 						{
 							// Scales the presses counted since dt to a per-minute rate for a
 							// 5-second window. For example, 20 presses give 240. TimeSpan.Seconds
@@ -602,7 +602,7 @@ namespace Pisanie_Bezwzrokowe
 			// The list always has 50 rows. Rows past iLicznikLekcji are blank placeholders.
 			for (int i = 0; i < 50; ++i)
 			{
-				if (i <= stringi.iLicznikLekcji)
+				if (i < stringi.iLicznikLekcji)
 				{
 					// Lesson i's result field sits at 11 + i * iMnoznik, so lesson 0 uses 11 and
 					// lesson 2 uses 27 when iMnoznik is 8. A non-empty field marks the lesson as
@@ -616,14 +616,33 @@ namespace Pisanie_Bezwzrokowe
 			}
 		}
 		#endregion
+		#region AlokujPamiec
+		/// <summary>
+		/// Creates the program's data and logic objects; stringi comes first, since the others
+		/// read its texts. The game gets one letter position per word slot and its word list.
+		/// </summary>
+		public void AlokujPamiec()
+		{
+			stringi = new Stringi(this);
+			varMenu = new ZarzadzanieMenu();
+			varEkranLekcji = new PanelLekcji(this);
+			varMenuGlowne = new MenuGlowne(this);
+			varMenuKurs = new MenuKurs(this);
+			varGame = new GameVelnetor(this);
+			sb = new StringBuilder();
+			sb1 = new StringBuilder();
+			varGame.pntLitera = new Point[stringi.ILE_SLOWEK];
+			varGame.iLicznikSlowek = stringi.CzytajXML(strStart + "/Data/slowka.xml", stringi.strSlowkaGra, 0, "SLOWO");
+		}
+		#endregion
 		#region ListaKursu_SelectedIndexChanged
 		private void ListaKursu_SelectedIndexChanged(object sender, EventArgs e)
 		{
 			// Clamps the selection to the last available lesson so blank rows cannot be chosen.
 			// Setting SelectedIndex raises this event again, and the second pass stops because the
 			// index is then within range.
-			if (ListaKursu.SelectedIndex > stringi.iLicznikLekcji)
-				ListaKursu.SelectedIndex = stringi.iLicznikLekcji;
+			if (ListaKursu.SelectedIndex > stringi.iLicznikLekcji - 1)
+				ListaKursu.SelectedIndex = stringi.iLicznikLekcji - 1;
 			// The slide animation restarts only when the selection differs from iIndex.
 			if (ListaKursu.SelectedIndex != this.iIndex)
 			{
@@ -907,7 +926,7 @@ namespace Pisanie_Bezwzrokowe
 			this.RozpocznijLekcje.TabIndex = 7;
 			this.RozpocznijLekcje.MouseUp += new System.Windows.Forms.MouseEventHandler(this.RozpocznijLekcje_MouseUp);
 			
-			Bitmap myBitmap = new Bitmap("graphics\\mapa belka.png");
+			Bitmap myBitmap = new Bitmap("Graphics/mapa belka.png");
 			this.BackgroundImage = myBitmap;
 			this.BackColor = System.Drawing.Color.White;
 
@@ -948,7 +967,7 @@ namespace Pisanie_Bezwzrokowe
 			this.KeyPreview = true;
 			try
 			{
-				System.Drawing.Icon icon = new System.Drawing.Icon("Graphics\\ico1.ico");
+				System.Drawing.Icon icon = new System.Drawing.Icon("Graphics/ico1.ico");
 				this.Icon = icon;
 			}
 			catch { }

@@ -38,7 +38,7 @@ namespace Pisanie_Bezwzrokowe
 			dtCmp1 = DateTime.Now;
 
 			spriteVelnetor = new OpisSprajta();
-			spriteVelnetor.PowierzchniaIdzie = new Bitmap("graphics\\_balon.png");
+			spriteVelnetor.PowierzchniaIdzie = new Bitmap("Graphics/_balon.png");
 			spriteVelnetor.PowierzchniaIdzie.MakeTransparent(Color.FromArgb(26,139,196));
 			spriteVelnetor.iAktualnaKlatka=0.0f;
 			spriteVelnetor.iWszystkieKlatki=3;
@@ -48,7 +48,7 @@ namespace Pisanie_Bezwzrokowe
 			spriteVelnetor.UstawKlatki();
 
 			spriteLitera = new OpisSprajta();
-			spriteLitera.PowierzchniaIdzie = new Bitmap("graphics\\spritelitery.png");
+			spriteLitera.PowierzchniaIdzie = new Bitmap("Graphics/spritelitery.png");
 			spriteLitera.PowierzchniaIdzie.MakeTransparent(Color.Black);
 			spriteLitera.iAktualnaKlatka=0.0f;
 			spriteLitera.iWszystkieKlatki=27;
@@ -58,7 +58,7 @@ namespace Pisanie_Bezwzrokowe
 			spriteLitera.UstawKlatki();
 
 			spriteChmury = new OpisSprajta();
-			spriteChmury.PowierzchniaIdzie = new Bitmap("graphics\\chmura.png");
+			spriteChmury.PowierzchniaIdzie = new Bitmap("Graphics/chmura.png");
 			spriteChmury.PowierzchniaIdzie.MakeTransparent(Color.White);
 			spriteChmury.iAktualnaKlatka=0;
 			spriteChmury.iWszystkieKlatki=7;
@@ -203,9 +203,8 @@ namespace Pisanie_Bezwzrokowe
  						// Reached only when the last letter of the word leaves. Afterwards a new
  						// word is picked and the whole word is lined up again.
  						pntLitera[iC].Y-=10;
-						// Random.Next(n) returns 0..n-1, so with iLicznikSlowek 10 the pick is
-						// 0..8. iLicznikSlowek must be at least 1.
-						iKolejneSlowko=(int)spriteLitera.Rand.Next(iLicznikSlowek-1);
+						// Random.Next(n) returns 0..n-1, so any word of the list can be picked.
+						iKolejneSlowko=(int)spriteLitera.Rand.Next(iLicznikSlowek);
 						iKolejnyWyraz++;
 						// Every 5th finished word raises the speed level and the score multiplier
 						// by one.
@@ -302,7 +301,7 @@ namespace Pisanie_Bezwzrokowe
 			}
 			// Potem Zapisz w xml, metoda lub 
 			// bez sprawdzania dla usera ale w globalnej tablicy
-			f1.stringi.ZapiszXML(f1.strStart+"\\Data\\userlist.xml",f1.stringi.strDaneUserow);
+			f1.stringi.ZapiszXML(f1.strStart+"/Data/userlist.xml",f1.stringi.strDaneUserow);
 		}
 		
 		}

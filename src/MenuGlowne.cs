@@ -21,7 +21,7 @@ namespace Pisanie_Bezwzrokowe
 
 		public MenuGlowne(Form1 f1)
 		{
-			Bitmap bmpGora = new Bitmap("graphics\\mapa belka.png");
+			Bitmap bmpGora = new Bitmap("Graphics/mapa belka.png");
 		}
 		
 		/// <summary>

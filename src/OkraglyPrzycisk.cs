@@ -9,7 +9,7 @@ namespace Pisanie_Bezwzrokowe
 {
 	/// <summary>
 	/// Menu button that cross-fades between its normal and lit image while hovered. Images come
-	/// from Graphics\\&lt;Name&gt;.png and &lt;Name&gt;L.png.
+	/// from Graphics/&lt;Name&gt;.png and &lt;Name&gt;L.png.
 	/// </summary>
 	public class OkraglyPrzycisk : System.Windows.Forms.UserControl
 	{
@@ -18,7 +18,7 @@ namespace Pisanie_Bezwzrokowe
 		private Graphics dc; // graphics context
 		private Rectangle rectClip,rectRozmiar;
 		private Bitmap jpgPrzycisk = null,jpgPrzyciskL = null,bmpDC; // double bufor
-		private bool bInitialized = false,bDown=false;
+		private bool bInitialized = false,bDown=false,bCreated=false;
 		public ImageAttributes iaGora,iaDol;
 		public ColorMatrix cmDefault,cm2Default;
 		public float fOkres = 0.1f;
@@ -40,8 +40,7 @@ namespace Pisanie_Bezwzrokowe
 			cm2Default = new ColorMatrix();
 			iaDol = new ImageAttributes();
 			iaGora = new ImageAttributes();
-			Maindc=CreateGraphics();
-			bmpDC = new Bitmap("Graphics\\ustawienia.png");
+			bmpDC = new Bitmap("Graphics/ustawienia.png");
 			dc = Graphics.FromImage(bmpDC);
 		}
 
@@ -52,8 +51,8 @@ namespace Pisanie_Bezwzrokowe
 				// The file name comes from the control's Name, so renaming the control in the
 				// designer breaks the image loading.
 				string strFName=Name; // Twoja nazwa=Name, Napis na przycisku=Text
-				jpgPrzycisk = new Bitmap("Graphics\\"+strFName+".png");
-				jpgPrzyciskL = new Bitmap("Graphics\\"+strFName+"L.png");
+				jpgPrzycisk = new Bitmap("Graphics/"+strFName+".png");
+				jpgPrzyciskL = new Bitmap("Graphics/"+strFName+"L.png");
 				bInitialized = true;
 			}
 			catch
@@ -75,6 +74,11 @@ namespace Pisanie_Bezwzrokowe
 		{
 			if (bInitialized)
 			{
+				if (!bCreated)
+				{
+					Maindc=CreateGraphics();
+					bCreated=true;
+				}
 				rectRozmiar = new Rectangle();
 				rectRozmiar.X=0;
 				rectRozmiar.Y=0;

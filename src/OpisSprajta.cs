@@ -33,6 +33,22 @@ namespace Pisanie_Bezwzrokowe
 		{
 			PowierzchniaIdzie.Dispose();
 		}
+
+		/// <summary>
+		/// Cuts the sheet into iWszystkieKlatki cells of iSzerokosc x iWysokosc lying side by side,
+		/// and gives every drawn instance (up to 100 letters of a word, or the clouds) a random
+		/// place on screen, within the ranges DrawGame uses when it respawns them.
+		/// </summary>
+		public void UstawKlatki()
+		{
+			rect = new Rectangle[iWszystkieKlatki];
+			for (int i = 0; i < iWszystkieKlatki; i++)
+				rect[i] = new Rectangle(i * iSzerokosc, 0, iSzerokosc, iWysokosc);
+
+			rectDestL = new Rectangle[100];
+			for (int i = 0; i < rectDestL.Length; i++)
+				rectDestL[i] = new Rectangle(Rand.Next(800), 50 + Rand.Next(50), iSzerokosc, iWysokosc);
+		}
     
 		/// <summary>
 		/// iAdd 2 advances one frame per call. Above 2 it advances by 1/iAdd, so 4 means a new

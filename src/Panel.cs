@@ -66,11 +66,11 @@ namespace Pisanie_Bezwzrokowe
         {
             #region Load bitmaps
 
-            bmp = new Bitmap("Graphics\\podpowiedz.jpg");
-            bmpLogoObtevan = new Bitmap("Graphics\\Logoobtevan.png");
-            bmpLogoAktywni = new Bitmap("Graphics\\Logoaktywni.gif");
-            bmpLogoPlay = new Bitmap("Graphics\\PlayLogo.png");
-            bmpRamka = new Bitmap("Graphics\\Ramka5.png");
+            bmp = new Bitmap("Graphics/podpowiedz.jpg");
+            bmpLogoObtevan = new Bitmap("Graphics/Logoobtevan.png");
+            bmpLogoAktywni = new Bitmap("Graphics/Logoaktywni.gif");
+            bmpLogoPlay = new Bitmap("Graphics/PlayLogo.png");
+            bmpRamka = new Bitmap("Graphics/Ramka5.png");
             bmp.MakeTransparent(Color.WhiteSmoke);
 
             #endregion Load bitmaps
@@ -205,8 +205,7 @@ namespace Pisanie_Bezwzrokowe
             dc.DrawImage(bmpLogoPlay, rCel2, 0, 0, bmpLogoPlay.Width, bmpLogoPlay.Height, GraphicsUnit.Pixel, iaBmp);
             cmBmp.Matrix33 = fGammaC;
             iaBmp.SetColorMatrix(cmBmp, ColorMatrixFlag.Default, ColorAdjustType.Bitmap);
-            // The source rectangle here takes the size of bmpLogoObtevan, not of bmpLogoAktywni.
-            dc.DrawImage(bmpLogoAktywni, rCel3, 0, 0, bmpLogoObtevan.Width, bmpLogoObtevan.Height, GraphicsUnit.Pixel, iaBmp);
+            dc.DrawImage(bmpLogoAktywni, rCel3, 0, 0, bmpLogoAktywni.Width, bmpLogoAktywni.Height, GraphicsUnit.Pixel, iaBmp);
         }
     }
 }

@@ -31,7 +31,8 @@ namespace Pisanie_Bezwzrokowe
 		public void LoadBitmap()
 		{		// Resetuje tlo grafiki, wskazuje zawsze to samo tlo, ktore jest rezultatem wyboru 
 				// w menuglownym
-			bmp = new Bitmap("Graphics\\podpowiedz.jpg");
+			bmp = new Bitmap("Graphics/podpowiedz.jpg");
+			bmp.MakeTransparent(Color.White);
 		}
 
 		/// <summary>

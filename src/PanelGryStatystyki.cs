@@ -36,8 +36,8 @@ namespace Pisanie_Bezwzrokowe
 		public void LoadBitmap()
 		{		// Resetuje tlo grafiki, wskazuje zawsze to samo tlo, ktore jest rezultatem wyboru 
 				// w menuglownym
-			bmp = new Bitmap("Graphics\\podpowiedz.jpg");
-			bmpRamka = new Bitmap("Graphics\\statystykigry.png");
+			bmp = new Bitmap("Graphics/podpowiedz.jpg");
+			bmpRamka = new Bitmap("Graphics/statystykigry.png");
 			// White pixels of the background become transparent, so only the frame and text show.
 			bmp.MakeTransparent(Color.White);
 		}

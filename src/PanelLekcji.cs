@@ -85,8 +85,8 @@ namespace Pisanie_Bezwzrokowe
         public int iLiczbaZnakow=0;
 
         //Obrazy i gabaryty
-        Bitmap bmpStatystyki = new Bitmap("graphics\\ramka3.png");
-        Bitmap bmpStatystyki2 = new Bitmap("graphics\\ramka4.png");
+        Bitmap bmpStatystyki = new Bitmap("Graphics/ramka3.png");
+        Bitmap bmpStatystyki2 = new Bitmap("Graphics/ramka4.png");
         public Color clrTlo = Color.FromArgb(0, 137, 202);       
         public PanelLekcji(Form1 f1)
         {
@@ -234,6 +234,54 @@ namespace Pisanie_Bezwzrokowe
                             return;                      
                     }
             }
+        }
+
+        /// <summary>
+        /// Ends the lesson: counts the wrong keys for the summary, then writes the results that
+        /// the summary shows into the picked learner's fields (iMnoznik fields a lesson from field
+        /// 10) and saves the learner list. ObslugaNapisu calls it on every frame after the last
+        /// line; only the first call, while bStart is still set, does the work.
+        /// </summary>
+        public void WyswietlPodsumowanie(Form1 f1)
+        {
+            if (!bStart) return;
+            bStart = false;
+
+            iLiczbaZnakow = 0;
+            for (int i = 1; i <= iLiczbaBledow; i++)
+            {
+                int j = 0;
+                while (j < iLiczbaZnakow && iBledneKlawiszeLicz[j][0] != iBledneKlawisze[i]) j++;
+                if (j == iLiczbaZnakow)
+                {
+                    iBledneKlawiszeLicz[j][0] = iBledneKlawisze[i];
+                    iBledneKlawiszeLicz[j][1] = 0;
+                    iLiczbaZnakow++;
+                }
+                iBledneKlawiszeLicz[j][1]++;
+            }
+
+            string[] strDane = f1.stringi.strDaneUserow[f1.PanelLog.iIndex];
+            int b = f1.iWybranaLekcja - 1;
+            int iPole = 10 + b * f1.iMnoznik;
+            // Letters mode keeps accuracy and wrong keys at 12 and 13, clusters mode at 14 and 15.
+            int iTryb = f1.RadioZbitki.bAktive ? 4 : 2;
+            int iCzas = (int)ts.TotalSeconds;
+            int iQnt = 100 * (iLiczbaWszystkich + 1 - iLiczbaBledow) / (iLiczbaWszystkich + 1);
+            int iSzyb = Convert.ToInt16(iLiczbaWszystkich * 60 / ts.TotalSeconds);
+            StringBuilder sbBledy = new StringBuilder();
+            for (int i = 0; i < iLiczbaZnakow; i++)
+                sbBledy.Append(Convert.ToChar(iBledneKlawiszeLicz[i][0]) + "(" + iBledneKlawiszeLicz[i][1] + ") ");
+
+            strDane[iPole] = iCzas.ToString();
+            strDane[iPole + 1] = iSzyb.ToString();
+            strDane[iPole + iTryb] = iQnt.ToString();
+            strDane[iPole + iTryb + 1] = sbBledy.ToString().Trim();
+            strDane[2] = iSzyb.ToString();
+            strDane[3] = iQnt.ToString();
+            if (Convert.ToInt16(strDane[1]) < b + 1) strDane[1] = (b + 1).ToString();
+            strDane[5] = (Convert.ToInt32(strDane[5]) + iCzas).ToString();
+            f1.stringi.ZapiszXML(f1.strStart + "/Data/userlist.xml", f1.stringi.strDaneUserow);
         }
 
         //wprowadzany tekst

@@ -40,13 +40,13 @@ namespace Pisanie_Bezwzrokowe
         }
         public void LoadBitmap()
         {
-            Bitmap bmpX = new Bitmap("Graphics\\podpowiedz.jpg");
+            Bitmap bmpX = new Bitmap("Graphics/podpowiedz.jpg");
             bmp = bmpX;
-            Bitmap bmpX2 = new Bitmap("graphics\\okienkoopis.png");
+            Bitmap bmpX2 = new Bitmap("Graphics/okienkoopis.png");
             bmpPodsumowanie = bmpX2;            
-            Bitmap bmpX5 = new Bitmap("Graphics\\Logoobtevan.png");
+            Bitmap bmpX5 = new Bitmap("Graphics/Logoobtevan.png");
             bmpLogoObtevan = bmpX5;
-            Bitmap bmpX6 = new Bitmap("Graphics\\Logoaktywni.gif");
+            Bitmap bmpX6 = new Bitmap("Graphics/Logoaktywni.gif");
             bmpLogoAktywni = bmpX6;
             bmp.MakeTransparent(Color.White);                                                                                            
         }

@@ -31,7 +31,7 @@ namespace Pisanie_Bezwzrokowe
 		
 		public void LoadBitmap()
 			{
-			bmp = new Bitmap("Graphics\\podpowiedz.jpg");
+			bmp = new Bitmap("Graphics/podpowiedz.jpg");
 			bmp.MakeTransparent(Color.White);
 			}
 		

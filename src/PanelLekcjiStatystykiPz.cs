@@ -26,7 +26,7 @@ namespace Pisanie_Bezwzrokowe
 		
 		public void LoadBitmap()
 			{
-			bmp = new Bitmap("Graphics\\podpowiedz.jpg");
+			bmp = new Bitmap("Graphics/podpowiedz.jpg");
 			bmp.MakeTransparent(Color.White);
 			}
 		

@@ -59,10 +59,10 @@ namespace Pisanie_Bezwzrokowe
 		
 		public void LoadBitmap()
 			{
-			bmp = new Bitmap("Graphics\\podpowiedz.jpg");
-			bmpLogoObtevan = new Bitmap("Graphics\\Logoobtevan.png");
-			bmpLogoAktywni = new Bitmap("Graphics\\Logoaktywni.gif");
-			bmpWpisane = new Bitmap("graphics\\ramka2.png");
+			bmp = new Bitmap("Graphics/podpowiedz.jpg");
+			bmpLogoObtevan = new Bitmap("Graphics/Logoobtevan.png");
+			bmpLogoAktywni = new Bitmap("Graphics/Logoaktywni.gif");
+			bmpWpisane = new Bitmap("Graphics/ramka2.png");
 			bmp.MakeTransparent(Color.White);
 			}
 		

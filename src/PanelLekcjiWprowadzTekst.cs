@@ -72,10 +72,10 @@ namespace Pisanie_Bezwzrokowe
 		public void LoadBitmap()
 			{
 			
-			bmp = new Bitmap("Graphics\\podpowiedz.jpg");
-			bmpWprowadz = new Bitmap("graphics\\ramka1.png");
-			bmpPulseDown = new Bitmap("Graphics\\pulsedownblue.png");
-			bmpPulseUp = new Bitmap("Graphics\\pulseupblue.png");
+			bmp = new Bitmap("Graphics/podpowiedz.jpg");
+			bmpWprowadz = new Bitmap("Graphics/ramka1.png");
+			bmpPulseDown = new Bitmap("Graphics/pulsedownblue.png");
+			bmpPulseUp = new Bitmap("Graphics/pulseupblue.png");
 			bmp.MakeTransparent(Color.White);
 			bmpPulseUp.MakeTransparent(Color.White);
 			bmpPulseDown.MakeTransparent(Color.White);

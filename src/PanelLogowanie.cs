@@ -46,7 +46,7 @@ namespace Pisanie_Bezwzrokowe
 			InitializeComponent();
 			Reka1 = new OpisSprajta();
 			
-			bmp = new Bitmap("Graphics\\podpowiedz.jpg");
+			bmp = new Bitmap("Graphics/podpowiedz.jpg");
 			bmp.MakeTransparent(Color.White);
 			dc=Graphics.FromImage(bmp as Image);
 			LoadBitmap();
@@ -70,12 +70,12 @@ namespace Pisanie_Bezwzrokowe
 				ClearMemory();
 				}
 			
-			bmpRamka = new Bitmap("Graphics\\LogowanieRamka.png");
+			bmpRamka = new Bitmap("Graphics/LogowanieRamka.png");
 			
-			bmpRamkaP = new Bitmap("Graphics\\StatystykiRamka.png");
+			bmpRamkaP = new Bitmap("Graphics/StatystykiRamka.png");
 			bmpRamka.MakeTransparent(Color.White);
 			
-			Reka1.PowierzchniaIdzie = new Bitmap("Graphics\\reka1.png");
+			Reka1.PowierzchniaIdzie = new Bitmap("Graphics/reka1.png");
 			Reka1.iAktualnaKlatka = 0;
 			Reka1.iWszystkieKlatki = 15;
 			Reka1.iSzerokosc = 256;
@@ -213,7 +213,7 @@ namespace Pisanie_Bezwzrokowe
 				
 				f1.stringi.ZapiszXML(
 						f1.strStart+
-						"\\Data\\userlist.xml",
+						"/Data/userlist.xml",
 						f1.stringi.strDaneUserow);
 				}
 			else
@@ -244,11 +244,13 @@ namespace Pisanie_Bezwzrokowe
 				
 				f1.stringi.ZapiszXML(
 						f1.strStart+
-						"\\Data\\userlist.xml",
+						"/Data/userlist.xml",
 						f1.stringi.strDaneUserow);
 				
-				// The list is saved and then reloaded, so memory matches the file again.
+				// The list is saved and then reloaded, so memory matches the file again; the deleted
+				// learner's row now holds another one, so no learner stays picked.
 				f1.stringi.LadujUserow(f1);
+				iIndex = -1;
 				WypelnijListe();
 				}
 			}

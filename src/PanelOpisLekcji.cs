@@ -26,7 +26,7 @@ namespace Pisanie_Bezwzrokowe
         public PanelOpisLekcji()
         {
             InitializeComponent();
-            bmp = new Bitmap("Graphics\\podpowiedz.jpg");
+            bmp = new Bitmap("Graphics/podpowiedz.jpg");
             Reka = new OpisSprajta();
             bmp.MakeTransparent(Color.White);
             LoadBitmap();
@@ -48,12 +48,12 @@ namespace Pisanie_Bezwzrokowe
             {
                 ClearMemory();
             }
-            bmpKeys = new Bitmap("Graphics\\okienkoopis.png");
+            bmpKeys = new Bitmap("Graphics/okienkoopis.png");
 
 
             // Sprajt
 
-            Reka.PowierzchniaIdzie = new Bitmap("Graphics\\reka klawiatura.png");
+            Reka.PowierzchniaIdzie = new Bitmap("Graphics/reka klawiatura.png");
             // The sprite's background colour is keyed out so only the hand is drawn.
             Reka.PowierzchniaIdzie.MakeTransparent(Color.FromArgb(0, 137, 202));
             Reka.iAktualnaKlatka = 0;

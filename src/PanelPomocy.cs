@@ -13,7 +13,7 @@ namespace Pisanie_Bezwzrokowe
 {
     public class PanelPomocy : UserControl
     {
-        private Bitmap bmp = new Bitmap("Graphics\\podpowiedz.jpg");
+        private Bitmap bmp = new Bitmap("Graphics/podpowiedz.jpg");
         private Bitmap bmpRamka;
         private Graphics Maindc;
         private Graphics dc;
@@ -22,6 +22,7 @@ namespace Pisanie_Bezwzrokowe
         public SuperLista ListaPomocy;
         private IContainer components;
         public bool bIsClear = true;
+        public bool bCreated = false;
         public ImageAttributes iaOgolny;
         public ColorMatrix cmOgolny;
 
@@ -30,9 +31,6 @@ namespace Pisanie_Bezwzrokowe
             InitializeComponent();
             bmp.MakeTransparent(Color.White);
             LoadBitmap();
-            // The window Graphics is created in the constructor, before the control has a size or
-            // is shown.
-            Maindc = this.CreateGraphics();
             dc = Graphics.FromImage(bmp);
             cmOgolny = new ColorMatrix();
             iaOgolny = new ImageAttributes();
@@ -50,12 +48,12 @@ namespace Pisanie_Bezwzrokowe
             {
                 ClearMemory();
             }
-            bmpRamka = new Bitmap("Graphics\\StatystykiRamka.png");
+            bmpRamka = new Bitmap("Graphics/StatystykiRamka.png");
 
 
             #region Sprajt reki
 
-            Reka.PowierzchniaIdzie = new Bitmap("Graphics\\Reka mysli.png");
+            Reka.PowierzchniaIdzie = new Bitmap("Graphics/Reka mysli.png");
             Reka.iAktualnaKlatka = 0;
             Reka.iWszystkieKlatki = 8;
             Reka.iSzerokosc = 256;
@@ -81,6 +79,11 @@ namespace Pisanie_Bezwzrokowe
 
             // Draw uses f1, so Init must be called before the panel paints or the list changes
             // selection.
+            if (!bCreated)
+            {
+                Maindc = this.CreateGraphics();
+                bCreated = true;
+            }
             dc.Clear(f1.varEkranLekcji.clrTlo);
             // These fonts are created on every redraw and are never disposed here.
             Font fnt12 = new Font("Verdana", 12);

@@ -36,7 +36,7 @@ namespace Pisanie_Bezwzrokowe
         {
             InitializeComponent();
             Reka2 = new OpisSprajta();
-            bmp = new Bitmap("Graphics\\podpowiedz.jpg");
+            bmp = new Bitmap("Graphics/podpowiedz.jpg");
             bmp.MakeTransparent(Color.White);
             LoadBitmap();
 
@@ -58,13 +58,13 @@ namespace Pisanie_Bezwzrokowe
             {
                 ClearMemory();
             }
-            bmpRamka = new Bitmap("Graphics\\ListaKursRamka.png");
-            bmpRamkaP = new Bitmap("Graphics\\StatystykiRamka.png");
+            bmpRamka = new Bitmap("Graphics/ListaKursRamka.png");
+            bmpRamkaP = new Bitmap("Graphics/StatystykiRamka.png");
             bmpRamkaP.MakeTransparent(Color.White);
 
             #region Sprajt reki
 
-            Reka2.PowierzchniaIdzie = new Bitmap("Graphics\\reka klapie.png");
+            Reka2.PowierzchniaIdzie = new Bitmap("Graphics/reka klapie.png");
             Reka2.iAktualnaKlatka = 0;
             Reka2.iWszystkieKlatki = 8;
             Reka2.iSzerokosc = 256;
@@ -181,9 +181,9 @@ namespace Pisanie_Bezwzrokowe
                 }
                 catch
                 {
-                    // On a value that will not parse, field 5 of the record is set to "0" and zero
-                    // time is shown.
-                    f1.stringi.strDaneUserow[f1.PanelLog.iIndex][5] = "0";
+                    // On a value that will not parse, the lesson's own time field is set to "0" and
+                    // zero time is shown.
+                    f1.stringi.strDaneUserow[f1.PanelLog.iIndex][10 + iIndex * iMnoznik] = "0";
                     dc.DrawString("0 min 0 s", fnt14, bc, 200, 380);
                 }
 

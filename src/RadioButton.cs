@@ -82,10 +82,10 @@ namespace Pisanie_Bezwzrokowe
 
 		public void LoadBitmap ()
 		{
-			bmp = new Bitmap("Graphics\\ustawienia.png");
-			bmpPulseDown = new Bitmap("Graphics\\RadioAL.png");
-			bmpPulseUp = new Bitmap("Graphics\\RadioA.png");
-			bmpNieaktywne = new Bitmap("Graphics\\RadioN.png");
+			bmp = new Bitmap("Graphics/ustawienia.png");
+			bmpPulseDown = new Bitmap("Graphics/RadioAL.png");
+			bmpPulseUp = new Bitmap("Graphics/RadioA.png");
+			bmpNieaktywne = new Bitmap("Graphics/RadioN.png");
 			bmp.MakeTransparent(Color.White);
 			bmpPulseDown.MakeTransparent(Color.White);
 			bmpPulseUp.MakeTransparent(Color.White);

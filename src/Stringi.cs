@@ -43,20 +43,20 @@ namespace Pisanie_Bezwzrokowe
 				strLitery[i] = new string[60];
 
 				//ladowanie tresci lekcji
-				if (this.CzytajXML(f1.strStart+"\\Data\\lekcja"+i.ToString()+".xml", strLekcje[i], 0, "OPIS") != 0)
+				if (this.CzytajXML(f1.strStart+"/Data/lekcja"+i.ToString()+".xml", strLekcje[i], 0, "OPIS") != 0)
 					this.iLicznikLekcji ++;
 
-				this.CzytajXML(f1.strStart+"\\Data\\lekcja"+i.ToString()+".xml", strLitery[i], 0, "LITERY");
+				this.CzytajXML(f1.strStart+"/Data/lekcja"+i.ToString()+".xml", strLitery[i], 0, "LITERY");
 
-				this.CzytajXML(f1.strStart+"\\Data\\lekcja"+i.ToString()+".xml", strNowaLekcja[i], 0, "TREŚĆ");
-				this.CzytajXML(f1.strStart+"\\Data\\lekcja"+i.ToString()+".xml", strPowtorkaLekcji[i], 0, "ZBITKI");
+				this.CzytajXML(f1.strStart+"/Data/lekcja"+i.ToString()+".xml", strNowaLekcja[i], 0, "TREŚĆ");
+				this.CzytajXML(f1.strStart+"/Data/lekcja"+i.ToString()+".xml", strPowtorkaLekcji[i], 0, "ZBITKI");
 			}
 
 			//ladowanie podpowiedzi
 			this.strPodpowiedzi = new string[100];
 			this.strSlowkaGra = new string[this.ILE_SLOWEK];
 
-			this.CzytajXML (f1.strStart+"\\Data\\podpowiedzi.xml", strPodpowiedzi, 0, "PODPOWIEDŹ");
+			this.CzytajXML (f1.strStart+"/Data/podpowiedzi.xml", strPodpowiedzi, 0, "PODPOWIEDŹ");
 
 			//ladowanie userow
 			this.LadujUserow ( f1);
@@ -64,11 +64,11 @@ namespace Pisanie_Bezwzrokowe
 			for (int i = 0; i < this.ILE_POMOC; i++)
 			{
 				strPomoc[i] = new string[50];
-				this.CzytajXML(f1.strStart+"\\Data\\pomoc"+i.ToString()+".xml", strPomoc[i], 0, "POMOC");
+				this.CzytajXML(f1.strStart+"/Data/pomoc"+i.ToString()+".xml", strPomoc[i], 0, "POMOC");
 			}
 
 			//ladowanie about
-			this.CzytajXML(f1.strStart+"\\Data\\about.xml", strAbout, 0, "ABOUT");
+			this.CzytajXML(f1.strStart+"/Data/about.xml", strAbout, 0, "ABOUT");
 
 		}
 
@@ -80,7 +80,7 @@ namespace Pisanie_Bezwzrokowe
 			for (int i = 0; i < 10; i++)
 			{
 				this.strDaneUserow[i] = new string [this.ILE_DANYCH];
-				this.CzytajUserow(f1.strStart+"\\Data\\userlist.xml",strDaneUserow[i], 0, "USERDATA"+i.ToString());
+				this.CzytajUserow(f1.strStart+"/Data/userlist.xml",strDaneUserow[i], 0, "USERDATA"+i.ToString());
 
 			}
 			this.strDaneUserow[10] = new string [this.ILE_DANYCH];

@@ -36,8 +36,8 @@ namespace Pisanie_Bezwzrokowe
 			
 			try
 			{
-				bmpPrzycisk = new Bitmap ("Graphics\\ListItem.png");
-				bmpPrzyciskL = new Bitmap ("Graphics\\FocusedListItem.png");
+				bmpPrzycisk = new Bitmap ("Graphics/ListItem.png");
+				bmpPrzyciskL = new Bitmap ("Graphics/FocusedListItem.png");
 				this.bLoaded = true;
 			}
 			catch
@@ -113,6 +113,11 @@ namespace Pisanie_Bezwzrokowe
 		private void SuperLista_MouseLeave(object sender, System.EventArgs e)
 		{
 			this.bHover = false;
+		}
+
+		private void SuperLista_MouseMove_1(object sender, System.Windows.Forms.MouseEventArgs e)
+		{
+			this.Mouse = new Point(e.X, e.Y);
 		}
 	}
 }

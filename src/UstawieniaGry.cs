@@ -11,12 +11,13 @@ namespace Pisanie_Bezwzrokowe
 	public class UstawieniaGry : System.Windows.Forms.UserControl
 	{
 		private System.Drawing.Graphics Maindc, dc;
-		private System.Drawing.Bitmap bmp = new Bitmap ("Graphics\\okienkoopis.png"), bmpDC = new Bitmap ("Graphics\\okienkoopis.png");
+		private System.Drawing.Bitmap bmp = new Bitmap ("Graphics/okienkoopis.png"), bmpDC = new Bitmap ("Graphics/okienkoopis.png");
 		private OkraglyPrzycisk LevelUp;
 		private OkraglyPrzycisk LevelDown;
 		private OkraglyPrzycisk Rozpocznij;
 
 		private Form1 f1;
+		private bool bCreated = false;
 
 		private System.ComponentModel.Container components = null;
 
@@ -25,7 +26,6 @@ namespace Pisanie_Bezwzrokowe
 			// This call is required by the Windows.Forms Designer.
 			InitializeComponent();
 
-			Maindc = this.CreateGraphics ();
 			// Black turns transparent in the drawing surface before dc is taken from it.
 			bmpDC.MakeTransparent (Color.Black);
 			dc = Graphics.FromImage (bmpDC);
@@ -149,6 +149,11 @@ namespace Pisanie_Bezwzrokowe
 
 		public void Draw ()
 		{
+			if (!bCreated)
+			{
+				Maindc = this.CreateGraphics ();
+				bCreated = true;
+			}
 			dc.Clear (f1.varEkranLekcji.clrTlo);
 			ColorMatrix cm = new ColorMatrix();
 			ImageAttributes ia = new ImageAttributes();
