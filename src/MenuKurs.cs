@@ -74,17 +74,14 @@ namespace Pisanie_Bezwzrokowe
 					bWysun = true;
 				}
 			}
-			else if (bWysun && pntOpisLekcji.Y > 0)
-			{
-				pntOpisLekcji.Y -= krok;
-				if (pntOpisLekcji.Y < 0) pntOpisLekcji.Y = 0;
-			}
+			else if (bWysun)
+				pntOpisLekcji.Y = Math.Max(0, pntOpisLekcji.Y - krok);
 		}
 
 		/// <summary>
-		/// Letters mode: makes the picked lesson's text anew, at random from the lesson's letters,
-		/// as groups of 2 to 5 letters split by spaces, each line at most 45 characters so that it
-		/// fits the panel. The line after the last one is null.
+		/// Letters mode: makes ILE_LINII lines of the picked lesson's text anew, at random from the
+		/// lesson's letters, as groups of 2 to 5 letters split by spaces, each line at most 45
+		/// characters so that it fits the panel. The line after the last one is null.
 		/// </summary>
 		public void GenerujLekcje(Form1 f1)
 		{
