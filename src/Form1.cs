@@ -599,7 +599,7 @@ namespace Pisanie_Bezwzrokowe
 			// throws otherwise.
 			ListaKursu.iWykonany = Convert.ToInt16(stringi.strDaneUserow[this.PanelLog.iIndex][1]);
 			this.ListaKursu.Items.Clear();
-			// The list always has 50 rows. Rows past iLicznikLekcji are blank placeholders.
+			// The list always has 50 rows. Rows from iLicznikLekcji on are blank placeholders.
 			for (int i = 0; i < 50; ++i)
 			{
 				if (i < stringi.iLicznikLekcji)
