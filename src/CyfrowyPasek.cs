@@ -68,11 +68,11 @@ namespace Pisanie_Bezwzrokowe
                         }
                         // With iMax 4, the bars light above 0, 25, 50 and 75 percent.
                         if(iProcent > (100)*i/(iMax))
-                            dc.FillRectangle(br, fx0, System.Convert.ToInt16(this.Height-(i)*fhKrok), fx1, System.Convert.ToInt16(fhKrok));
+                            dc.FillRectangle(br, fx0, System.Convert.ToInt16(this.Height-(i+1)*fhKrok), fx1-fx0, System.Convert.ToInt16(fhKrok));
                         else
-                            dc.FillRectangle(Brushes.Snow, fx0, System.Convert.ToInt16(this.Height-(i)*fhKrok), fx1, System.Convert.ToInt16(fhKrok));
+                            dc.FillRectangle(Brushes.Snow, fx0, System.Convert.ToInt16(this.Height-(i+1)*fhKrok), fx1-fx0, System.Convert.ToInt16(fhKrok));
 
-                        dc.DrawRectangle(pn, fx0, System.Convert.ToInt16(this.Height-(i)*fhKrok), fx1, System.Convert.ToInt16(fhKrok));
+                        dc.DrawRectangle(pn, fx0, System.Convert.ToInt16(this.Height-(i+1)*fhKrok), fx1-fx0, System.Convert.ToInt16(fhKrok));
                         pn.Dispose();
                         br.Dispose();
                     }
@@ -97,6 +97,11 @@ namespace Pisanie_Bezwzrokowe
 			{
 				if( components != null )
 					components.Dispose();
+				if( Maindc != null )
+					Maindc.Dispose();
+				dc.Dispose();
+				bmp.Dispose();
+				font.Dispose();
 			}
 			base.Dispose( disposing );
 		}
@@ -117,9 +122,10 @@ namespace Pisanie_Bezwzrokowe
 
         private void CyfrowyPasek_Paint(object sender, System.Windows.Forms.PaintEventArgs e)
         {
-            // Adding one makes the value differ from the stored one, so the change check in Draw
-            // passes and the bars are repainted.
-            Draw(iPoprzedniProcent+1, iPoprzedniMax);           
+            // Forgetting the stored gamma makes the change check in Draw pass, so the bars are
+            // repainted with the same value.
+            fPoprzedniGamma = -1;
+            Draw(iPoprzedniProcent, iPoprzedniMax);           
         }
 
 	}

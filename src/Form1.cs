@@ -132,12 +132,11 @@ namespace Pisanie_Bezwzrokowe
 						TimeSpan Ts = dt1.Subtract(dt);
 						TimeSpan Ts1 = dt1.Subtract(dtPauza);
 						//oblicz sumarycznych
-						if (Ts.Seconds >= 5)
+						if (Ts.TotalSeconds >= 5)
 						{
-							// Scales the presses counted since dt to a per-minute rate for a
-							// 5-second window. For example, 20 presses give 240. TimeSpan.Seconds
-							// is only the 0 to 59 seconds component of the span.
-							varEkranLekcji.iSzybkoscNaciskania = 12 * varEkranLekcji.iLicznikNacisniec;
+							// Scales the presses counted since dt to a per-minute rate over the
+							// time that really passed. For example, 20 presses in 5 s give 240.
+							varEkranLekcji.iSzybkoscNaciskania = Convert.ToInt32(60 * varEkranLekcji.iLicznikNacisniec / Ts.TotalSeconds);
 							varEkranLekcji.iLicznikNacisniec = 0;
 							dt = System.DateTime.Now;
 							//EksperckaStatystyka

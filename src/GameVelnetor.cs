@@ -268,6 +268,7 @@ namespace Pisanie_Bezwzrokowe
 			dc.DrawString(f1.stringi.strPodpowiedzi[30],fnt12,Brushes.Gold,150,10);
 			dc.DrawString(iMnoznik.ToString(),fnt12,Brushes.Silver,170,25);
 			
+			iC=0;
 			if (iLiterki>=10) iC=10;
 			if (iLiterki>=100) iC=16;
 			if (iLiterki>=1000) iC=22;
@@ -290,7 +291,7 @@ namespace Pisanie_Bezwzrokowe
 			// logowania przed kazdym biegiem "podkadlania"
 			try
 			{
-			int iNrScore=Convert.ToInt16(f1.stringi.strDaneUserow[f1.PanelLog.iIndex][6]);	
+			int iNrScore=Convert.ToInt32(f1.stringi.strDaneUserow[f1.PanelLog.iIndex][6]);	
 			if (iPunkty>iNrScore)
 				f1.stringi.strDaneUserow[f1.PanelLog.iIndex][6]=iPunkty.ToString();
 			}

@@ -32,6 +32,7 @@ namespace Pisanie_Bezwzrokowe
 		{
 			Graphics dc = f1.CreateGraphics();
 			dc.DrawImageUnscaled(bmpRamka,20,98);
+			dc.Dispose();
 			WsunWysunOpis(f1);
 			// Charset 238 selects the Central European code page, so Polish letters render
 			// correctly.

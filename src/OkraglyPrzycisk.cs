@@ -94,9 +94,9 @@ namespace Pisanie_Bezwzrokowe
 				}
 				// fOkres goes 0..2 in steps of 0.2, so Math.Abs(1-fOkres) fades 1→0→1 over about
 				// 11 ticks, roughly 1.1 s at 100 ms per tick.
-				if (fOkres<=2.0f)
+				if (fOkres<2.0f)
 				{
-				fOkres+=0.2f;
+				fOkres=Math.Min(fOkres+0.2f,2.0f);
 				} else 
 				{
 					fOkres=0;
@@ -110,14 +110,14 @@ namespace Pisanie_Bezwzrokowe
 				iaGora.SetColorMatrix(cmDefault,ColorMatrixFlag.Default,ColorAdjustType.Bitmap);
 				iaDol.SetColorMatrix(cm2Default,ColorMatrixFlag.Default,ColorAdjustType.Bitmap);
 				// The pressed state draws one pixel right and down to look pushed in.
-				Rectangle rectBR = new Rectangle(rectClip.Left+1,rectClip.Top+1,rectClip.Right-rectClip.Left,rectClip.Bottom-rectClip.Top);
+				Rectangle rectBR = new Rectangle(rectRozmiar.Left+1,rectRozmiar.Top+1,rectRozmiar.Width,rectRozmiar.Height);
 				switch (iStan)
 				{
 					case 0:	
-					case 1: dc.DrawImage(jpgPrzycisk,rectClip); break;
+					case 1: dc.DrawImage(jpgPrzycisk,rectRozmiar); break;
 					case 2: 
-						dc.DrawImage(jpgPrzycisk,rectClip,0,0,jpgPrzyciskL.Width,jpgPrzyciskL.Height,GraphicsUnit.Pixel,iaDol);
-						dc.DrawImage(jpgPrzyciskL,rectClip,0,0,jpgPrzyciskL.Width,jpgPrzyciskL.Height,GraphicsUnit.Pixel,iaGora);
+						dc.DrawImage(jpgPrzycisk,rectRozmiar,0,0,jpgPrzyciskL.Width,jpgPrzyciskL.Height,GraphicsUnit.Pixel,iaDol);
+						dc.DrawImage(jpgPrzyciskL,rectRozmiar,0,0,jpgPrzyciskL.Width,jpgPrzyciskL.Height,GraphicsUnit.Pixel,iaGora);
 						break;
 					case 3: 
 						dc.DrawImage(jpgPrzycisk,rectBR,0,0,jpgPrzyciskL.Width,jpgPrzyciskL.Height,GraphicsUnit.Pixel,iaDol);
@@ -156,6 +156,14 @@ namespace Pisanie_Bezwzrokowe
 				{
 					components.Dispose();
 				}
+				timer.Dispose();
+				if (Maindc != null) Maindc.Dispose();
+				dc.Dispose();
+				bmpDC.Dispose();
+				if (jpgPrzycisk != null) jpgPrzycisk.Dispose();
+				if (jpgPrzyciskL != null) jpgPrzyciskL.Dispose();
+				iaGora.Dispose();
+				iaDol.Dispose();
 			}
 			base.Dispose( disposing );
 		}

@@ -46,6 +46,20 @@ namespace Pisanie_Bezwzrokowe
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+            {
+                if (Maindc != null)
+                    Maindc.Dispose();
+                dc.Dispose();
+                bmp.Dispose();
+                bmpLogoAktywni.Dispose();
+                bmpLogoObtevan.Dispose();
+                bmpLogoPlay.Dispose();
+                bmpRamka.Dispose();
+                fnt12.Dispose();
+                fnt14.Dispose();
+                iaBmp.Dispose();
+            }
             base.Dispose(disposing);
         }
 

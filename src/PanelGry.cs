@@ -73,6 +73,10 @@ namespace Pisanie_Bezwzrokowe
 				{
 					components.Dispose();
 				}
+				if(Maindc != null)
+					Maindc.Dispose();
+				dc.Dispose();
+				bmp.Dispose();
 			}
 			base.Dispose( disposing );
 		}

@@ -75,6 +75,15 @@ namespace Pisanie_Bezwzrokowe
 		
 		protected override void Dispose( bool disposing )
 		{
+			if( disposing )
+			{
+				if(Maindc != null)
+					Maindc.Dispose();
+				dc.Dispose();
+				bmp.Dispose();
+				bmpRamka.Dispose();
+				iaOgolny.Dispose();
+			}
 			base.Dispose( disposing );
 		}
 		

@@ -100,6 +100,18 @@ namespace Pisanie_Bezwzrokowe
             {
                 components.Dispose();
             }
+            if (disposing)
+            {
+                if (Maindc != null)
+                    Maindc.Dispose();
+                dc.Dispose();
+                bmp.Dispose();
+                bmpPodsumowanie.Dispose();
+                bmpLogoObtevan.Dispose();
+                bmpLogoAktywni.Dispose();
+                iaGora.Dispose();
+                iaDol.Dispose();
+            }
             base.Dispose(disposing);
         }      
 	}

@@ -101,6 +101,16 @@ namespace Pisanie_Bezwzrokowe
 					{
 					components.Dispose();
 					}
+				if(Maindc != null)
+					Maindc.Dispose();
+				dc.Dispose();
+				bmp.Dispose();
+				bmpLogoObtevan.Dispose();
+				bmpLogoAktywni.Dispose();
+				bmpWpisane.Dispose();
+				iaGora.Dispose();
+				iaDol.Dispose();
+				iaRamka.Dispose();
 				}
 			base.Dispose( disposing );
 			}

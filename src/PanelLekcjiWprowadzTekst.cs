@@ -164,6 +164,17 @@ namespace Pisanie_Bezwzrokowe
 					{
 					components.Dispose();
 					}
+				if(Maindc != null)
+					Maindc.Dispose();
+				dc.Dispose();
+				bmp.Dispose();
+				bmpWprowadz.Dispose();
+				bmpPulseDown.Dispose();
+				bmpPulseUp.Dispose();
+				iaGora.Dispose();
+				iaDol.Dispose();
+				iaOgolny.Dispose();
+				iaRamka.Dispose();
 				}
 			base.Dispose( disposing );
 			}

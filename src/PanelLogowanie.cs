@@ -108,6 +108,7 @@ namespace Pisanie_Bezwzrokowe
 			Rectangle Aplikuj2 = 
 				new Rectangle(430,0,400,400);
 			
+			dc.Clear(f1.varEkranLekcji.clrTlo);
 			Reka1.WyswietlSprajta(dc,Reka1.PowierzchniaIdzie,Aplikuj2,2);
 			
 			dc.DrawImage(bmpRamkaP,dRectRamkaStat,0,0,
@@ -311,6 +312,13 @@ namespace Pisanie_Bezwzrokowe
 					{
 					components.Dispose();
 					}
+				if(Maindc != null)
+					Maindc.Dispose();
+				dc.Dispose();
+				bmp.Dispose();
+				if(!bIsClear)
+					ClearMemory();
+				iaOgolny.Dispose();
 				}
 			base.Dispose( disposing );
 			}

@@ -93,6 +93,7 @@ namespace Pisanie_Bezwzrokowe
 
             Rectangle rCel = new Rectangle(0, iY, 500, 425);
             Rectangle rCel2 = new Rectangle(0, 80, 400, 400);
+            dc.Clear(BackColor);
            
            // The hand is drawn before the frame so the half-transparent frame lies over it.
            Reka.WyswietlSprajta(dc, Reka.PowierzchniaIdzie, rCel2, 2.01f);
@@ -123,8 +124,13 @@ namespace Pisanie_Bezwzrokowe
         protected override void Dispose(bool disposing)
         {
             bCreated = false;
+            if (Maindc != null)
+                Maindc.Dispose();
+            dc.Dispose();
             bmp.Dispose();
             bmpKeys.Dispose();
+            Reka.Dispose();
+            iaOgolny.Dispose();
             base.Dispose(disposing);
         }
 

@@ -85,7 +85,7 @@ namespace Pisanie_Bezwzrokowe
                 bCreated = true;
             }
             dc.Clear(f1.varEkranLekcji.clrTlo);
-            // These fonts are created on every redraw and are never disposed here.
+            // These fonts are created on every redraw and disposed at its end.
             Font fnt12 = new Font("Verdana", 12);
             Font fnt14 = new Font("Verdana", 14);
             Rectangle rCel = new Rectangle(250, 30, 500, 350);
@@ -110,6 +110,8 @@ namespace Pisanie_Bezwzrokowe
             // The finished back buffer is copied to the window in one step, so the list's
             // selection change shows without flicker.
             Maindc.DrawImageUnscaled(bmp,0,0);
+            fnt12.Dispose();
+            fnt14.Dispose();
             
 
         }
@@ -151,6 +153,13 @@ namespace Pisanie_Bezwzrokowe
                 {
                     components.Dispose();
                 }
+                if (Maindc != null)
+                    Maindc.Dispose();
+                dc.Dispose();
+                bmp.Dispose();
+                if (!bIsClear)
+                    ClearMemory();
+                iaOgolny.Dispose();
             }
             base.Dispose(disposing);
         }

@@ -133,6 +133,7 @@ namespace Pisanie_Bezwzrokowe
          
             Rectangle rCel = new Rectangle(165, 4, 610, 430);
             Rectangle rCel2 = new Rectangle(380, 90, 400, 400);
+            dc.Clear(f1.varEkranLekcji.clrTlo);
             Reka2.WyswietlSprajta(dc, Reka2.PowierzchniaIdzie, rCel2, 2f);
             dc.DrawImage(bmpRamkaP, rCel, 0, 0, bmpRamkaP.Width, bmpRamkaP.Height, GraphicsUnit.Pixel, iaOgolny);
 
@@ -337,6 +338,13 @@ namespace Pisanie_Bezwzrokowe
                 {
                     components.Dispose();
                 }
+                if (Maindc != null)
+                    Maindc.Dispose();
+                dc.Dispose();
+                bmp.Dispose();
+                if (!bIsClear)
+                    ClearMemory();
+                iaOgolny.Dispose();
             }
             base.Dispose(disposing);
         }

@@ -45,14 +45,16 @@ namespace Pisanie_Bezwzrokowe
 			int iWspHor = Math.Abs ( iOkres);
 			// Each channel moves from clrDown toward clrUp in proportion to |iOkres|/255; for red,
 			// 250 * (255 - 20) / 255 = 230, giving 20 + 230 = 250.
-			int r = Math.Abs (iWspHor * (clrUp.R - clrDown.R) / 255);
-			int g = Math.Abs (iWspHor * (clrUp.G - clrDown.G) / 255);
-			int b = Math.Abs (iWspHor * (clrUp.B - clrDown.B) / 255);
+			int r = iWspHor * (clrUp.R - clrDown.R) / 255;
+			int g = iWspHor * (clrUp.G - clrDown.G) / 255;
+			int b = iWspHor * (clrUp.B - clrDown.B) / 255;
 
 			clrNow = Color.FromArgb (clrDown.R + r, clrDown.G + g, clrDown.B + b);
 			// Text is drawn straight onto the control with no clear, so each frame paints over the
 			// last one; it is lost on the next repaint.
-			Maindc.DrawString (strText, this.Font, new SolidBrush (clrNow), 0, 0);
+			SolidBrush br = new SolidBrush (clrNow);
+			Maindc.DrawString (strText, this.Font, br, 0, 0);
+			br.Dispose ();
 
 		}
 
@@ -67,6 +69,7 @@ namespace Pisanie_Bezwzrokowe
 				{
 					components.Dispose();
 				}
+				Maindc.Dispose();
 			}
 			base.Dispose( disposing );
 		}

@@ -56,6 +56,16 @@ namespace Pisanie_Bezwzrokowe
 				{
 					components.Dispose();
 				}
+				if(Maindc != null)
+					Maindc.Dispose();
+				dc.Dispose();
+				bmp.Dispose();
+				bmpPulseDown.Dispose();
+				bmpPulseUp.Dispose();
+				bmpNieaktywne.Dispose();
+				fntFont.Dispose();
+				iaGora.Dispose();
+				iaDol.Dispose();
 			}
 			base.Dispose( disposing );
 		}

@@ -94,9 +94,10 @@ namespace Pisanie_Bezwzrokowe
 			// The iLicznik argument is reset here, so the passed-in value is ignored; the return
 			// is the number of matches found.
 			iLicznik = 0;
+			XmlTextReader reader = null;
 			try
             {
-				XmlTextReader reader = new XmlTextReader(strNazwa); 
+				reader = new XmlTextReader(strNazwa); 
 				reader.XmlResolver = null;
                     
                 while (reader.Read())
@@ -120,7 +121,8 @@ namespace Pisanie_Bezwzrokowe
                 
             } 
             catch
-            {return 0;
+            {if (reader != null) reader.Close();
+            return 0;
             }
 			return iLicznik;
 		}
@@ -129,9 +131,10 @@ namespace Pisanie_Bezwzrokowe
 		{
 			
 			iLicznik = 0;
+			XmlTextReader reader = null;
 			try
 			{
-				XmlTextReader reader = new XmlTextReader(strNazwa); 
+				reader = new XmlTextReader(strNazwa); 
 				reader.XmlResolver = null;
                     
 				while (reader.Read())
@@ -152,7 +155,8 @@ namespace Pisanie_Bezwzrokowe
                 
 			} 
 			catch
-			{return 0;
+			{if (reader != null) reader.Close();
+			return 0;
 			}
 			// This always returns 0, even on success.
 			return iLicznik;

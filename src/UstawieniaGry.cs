@@ -42,6 +42,11 @@ namespace Pisanie_Bezwzrokowe
 				{
 					components.Dispose();
 				}
+				if(Maindc != null)
+					Maindc.Dispose();
+				dc.Dispose();
+				bmp.Dispose();
+				bmpDC.Dispose();
 			}
 			base.Dispose( disposing );
 		}
@@ -171,6 +176,7 @@ namespace Pisanie_Bezwzrokowe
 			dc.DrawString ((f1.varGame.iLevel - 4).ToString(), f1.varGame.fnt15, Brushes.Gold, 130, 55);
 
 			Maindc.DrawImageUnscaled (bmpDC, 0, 0);
+			ia.Dispose();
 		}
 
 		private void UstawieniaGry_Paint(object sender, System.Windows.Forms.PaintEventArgs e)

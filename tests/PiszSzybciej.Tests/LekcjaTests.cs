@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.Linq;
 using Pisanie_Bezwzrokowe;
 using Xunit;
@@ -129,6 +130,7 @@ namespace PiszSzybciej.Tests
 			Assert.Equal(0, kurs.pntOpisLekcji.Y);
 			Assert.True(kurs.bWysun);
 			Assert.Equal(3, f1.iIndex);
+			Pomocnik.OdmalowanieNieNakladaKlatek(f1.PanelOpisLek, Pomocnik.Pole<Bitmap>(f1.PanelOpisLek, "bmp"), 490, 420);
 			f1.Close();
 		}
 
@@ -148,12 +150,34 @@ namespace PiszSzybciej.Tests
 		{
 			Form1 f1 = OknoKursu();
 			Pomocnik.Kliknij(f1.RozpocznijLekcje);
-			f1.dt = DateTime.Now.AddSeconds(-5.1);
+			// A late sample is scaled by the time that really passed: 20 keys in 6 s are 200 a minute.
+			f1.dt = DateTime.Now.AddSeconds(-6);
 			f1.varEkranLekcji.iLicznikNacisniec = 20;
 			Pomocnik.Tyknij(f1);
-			Assert.Equal(240, f1.varEkranLekcji.iSzybkoscNaciskania);
-			Assert.Equal(240, f1.varEkranLekcji.iStatystykaSzybkosci[0]);
+			Assert.Equal(200, f1.varEkranLekcji.iSzybkoscNaciskania);
+			Assert.Equal(200, f1.varEkranLekcji.iStatystykaSzybkosci[0]);
 			Assert.Equal(1, f1.varEkranLekcji.iNumerProbki);
+			f1.Close();
+		}
+
+		[Fact]
+		public void WskaznikRysujeSlupkiOdDoluAOdmalowanieNieZmieniaWartosci()
+		{
+			Form1 f1 = OknoKursu();
+			Pomocnik.Kliknij(f1.RozpocznijLekcje);
+			Pomocnik.CzekajNaLekcje(f1);
+			CyfrowyPasek pasek = f1.PanelLekcjiStatPo.CyfrowyPasekTrafienia;
+			Assert.Equal(400, pasek.Height);
+
+			// 50 bars of 8 px: bar 0, the only one lit at 1 %, fills the bottom 8 px of the gauge.
+			pasek.Draw(1, 50);
+			Bitmap bmp = Pomocnik.Pole<Bitmap>(pasek, "bmp");
+			Assert.True(Pomocnik.Blisko(Color.FromArgb(255, 0, 250), bmp.GetPixel(35, 396)));
+			Assert.True(Pomocnik.Blisko(Color.Snow, bmp.GetPixel(35, 388)));
+			Assert.True(Pomocnik.Blisko(Color.White, bmp.GetPixel(35, 403)));
+
+			for (int i = 0; i < 3; i++) Pomocnik.Odmaluj(pasek, pasek.ClientRectangle);
+			Assert.Equal(1, pasek.iPoprzedniProcent);
 			f1.Close();
 		}
 	}

@@ -43,7 +43,7 @@ namespace PiszSzybciej.Tests
 			return (T)o.GetType().GetField(strNazwa, Wszystkie).GetValue(o);
 		}
 
-		static void Wywolaj(object o, string strMetoda, params object[] args)
+		public static void Wywolaj(object o, string strMetoda, params object[] args)
 		{
 			try
 			{
@@ -71,6 +71,25 @@ namespace PiszSzybciej.Tests
 		public static void Pisz(Form1 f1, string strTekst)
 		{
 			foreach (char c in strTekst) Klawisz(f1, c);
+		}
+
+		/// <summary>A paint event for the given part of the control, as when the window is uncovered.</summary>
+		public static void Odmaluj(Control c, Rectangle rect)
+		{
+			using (Graphics g = c.CreateGraphics())
+				Wywolaj(c, "OnPaint", new PaintEventArgs(g, rect));
+		}
+
+		/// <summary>
+		/// Repeated paint events draw the same picture into the panel's buffer: nothing piles up.
+		/// </summary>
+		public static void OdmalowanieNieNakladaKlatek(Control c, Bitmap bmp, int x, int y)
+		{
+			Odmaluj(c, c.ClientRectangle);
+			Color clrPo1 = bmp.GetPixel(x, y);
+			Odmaluj(c, c.ClientRectangle);
+			Odmaluj(c, c.ClientRectangle);
+			Assert.Equal(clrPo1, bmp.GetPixel(x, y));
 		}
 
 		/// <summary>One tick of Form1.timer1, which draws the active screen.</summary>

@@ -1,3 +1,5 @@
+using System;
+using System.Drawing;
 using System.Windows.Forms;
 using Pisanie_Bezwzrokowe;
 using Xunit;
@@ -27,6 +29,25 @@ namespace PiszSzybciej.Tests
 			Assert.Equal(5, f1.stringi.iLicznikLekcji);
 			Assert.True(f1.varGame.iLicznikSlowek > 10);
 			Assert.Equal(f1.stringi.ILE_SLOWEK, f1.varGame.pntLitera.Length);
+			f1.Close();
+		}
+
+		[Fact]
+		public void PrzyciskPrzyCzesciowymOdmalowaniuRysujeCalyObraz()
+		{
+			Form1 f1 = Pomocnik.NoweOkno();
+			OkraglyPrzycisk przycisk = f1.MenuKurs;
+			MouseEventArgs e = new MouseEventArgs(MouseButtons.None, 0, 60, 15, 0);
+			Pomocnik.Wywolaj(przycisk, "OnMouseEnter", EventArgs.Empty);
+			Pomocnik.Wywolaj(przycisk, "OnMouseMove", e);
+			Assert.Equal(2, przycisk.iStan);
+
+			// Only a corner is uncovered, yet the whole lit button is drawn, at its own size.
+			Pomocnik.Odmaluj(przycisk, new Rectangle(0, 0, 10, 10));
+			Pomocnik.Odmaluj(przycisk, new Rectangle(0, 0, 10, 10));
+			Bitmap bmpDC = Pomocnik.Pole<Bitmap>(przycisk, "bmpDC");
+			Assert.Equal(bmpDC.GetPixel(5, 5), bmpDC.GetPixel(100, 25));
+			Assert.Equal(bmpDC.GetPixel(5, 5), bmpDC.GetPixel(przycisk.Width - 1, przycisk.Height - 1));
 			f1.Close();
 		}
 	}

@@ -49,6 +49,7 @@ namespace PiszSzybciej.Tests
 			Assert.False(Pomocnik.Blisko(Color.Yellow, bmp.GetPixel(481, 190 - 45)));
 			Assert.True(Pomocnik.Blisko(Color.Red, bmp.GetPixel(483, 190 - 46)));
 			Assert.False(Pomocnik.Blisko(Color.Red, bmp.GetPixel(483, 190 - 51)));
+			Pomocnik.OdmalowanieNieNakladaKlatek(f1.PanelStat, bmp, 300, 425);
 			f1.Close();
 		}
 

@@ -1,3 +1,4 @@
+using System.Drawing;
 using System.IO;
 using Pisanie_Bezwzrokowe;
 using Xunit;
@@ -21,6 +22,7 @@ namespace PiszSzybciej.Tests
 			Assert.Equal(new[] { "Olek", "0", "-", "-" }, new[] { strOlek[0], strOlek[1], strOlek[2], strOlek[3] });
 			Assert.Equal(new[] { "0", "0" }, new[] { strOlek[5], strOlek[6] });
 			f1.PanelLog.Draw();
+			Pomocnik.OdmalowanieNieNakladaKlatek(f1.PanelLog, Pomocnik.Pole<Bitmap>(f1.PanelLog, "bmp"), 20, 300);
 			f1.Close();
 
 			// The list survives a restart; deleting the picked learner leaves none picked.
