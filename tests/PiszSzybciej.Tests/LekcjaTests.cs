@@ -150,12 +150,12 @@ namespace PiszSzybciej.Tests
 		{
 			Form1 f1 = OknoKursu();
 			Pomocnik.Kliknij(f1.RozpocznijLekcje);
-			// A late sample is scaled by the time that really passed: 20 keys in 6 s are 200 a minute.
-			f1.dt = DateTime.Now.AddSeconds(-6);
-			f1.varEkranLekcji.iLicznikNacisniec = 20;
+			// A late sample is scaled by the time that really passed: 50 keys in 30 s are 100 a minute.
+			f1.dt = DateTime.Now.AddSeconds(-30);
+			f1.varEkranLekcji.iLicznikNacisniec = 50;
 			Pomocnik.Tyknij(f1);
-			Assert.Equal(200, f1.varEkranLekcji.iSzybkoscNaciskania);
-			Assert.Equal(200, f1.varEkranLekcji.iStatystykaSzybkosci[0]);
+			Assert.Equal(100, f1.varEkranLekcji.iSzybkoscNaciskania);
+			Assert.Equal(100, f1.varEkranLekcji.iStatystykaSzybkosci[0]);
 			Assert.Equal(1, f1.varEkranLekcji.iNumerProbki);
 			f1.Close();
 		}
