@@ -108,7 +108,6 @@ namespace Pisanie_Bezwzrokowe
 			Rectangle Aplikuj2 = 
 				new Rectangle(430,0,400,400);
 			
-			dc.Clear(f1.varEkranLekcji.clrTlo);
 			Reka1.WyswietlSprajta(dc,Reka1.PowierzchniaIdzie,Aplikuj2,2);
 			
 			dc.DrawImage(bmpRamkaP,dRectRamkaStat,0,0,
@@ -298,6 +297,7 @@ namespace Pisanie_Bezwzrokowe
 		
 		void PanelLogowanie_Paint(object sender, PaintEventArgs e)
 			{
+			dc.Clear(BackColor);
 			Draw();
 			DrawDC();
 			}

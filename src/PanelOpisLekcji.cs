@@ -93,7 +93,6 @@ namespace Pisanie_Bezwzrokowe
 
             Rectangle rCel = new Rectangle(0, iY, 500, 425);
             Rectangle rCel2 = new Rectangle(0, 80, 400, 400);
-            dc.Clear(BackColor);
            
            // The hand is drawn before the frame so the half-transparent frame lies over it.
            Reka.WyswietlSprajta(dc, Reka.PowierzchniaIdzie, rCel2, 2.01f);
@@ -117,6 +116,7 @@ namespace Pisanie_Bezwzrokowe
         /// </summary>
         private void PanelOpisLekcji_Paint(object sender, PaintEventArgs e)
         {
+            dc.Clear(BackColor);
             Draw(iYlast);
             DrawDC();
         }

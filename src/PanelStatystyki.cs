@@ -133,7 +133,6 @@ namespace Pisanie_Bezwzrokowe
          
             Rectangle rCel = new Rectangle(165, 4, 610, 430);
             Rectangle rCel2 = new Rectangle(380, 90, 400, 400);
-            dc.Clear(f1.varEkranLekcji.clrTlo);
             Reka2.WyswietlSprajta(dc, Reka2.PowierzchniaIdzie, rCel2, 2f);
             dc.DrawImage(bmpRamkaP, rCel, 0, 0, bmpRamkaP.Width, bmpRamkaP.Height, GraphicsUnit.Pixel, iaOgolny);
 
@@ -311,6 +310,7 @@ namespace Pisanie_Bezwzrokowe
 
         private void PanelStatystyki_Paint(object sender, PaintEventArgs e)
         {
+            dc.Clear(BackColor);
             Draw();
             DrawDC();
         }
