@@ -26,7 +26,7 @@ namespace Pisanie_Bezwzrokowe
 
 		#region UserDeclarations
 		public String strStart = Application.StartupPath;
-		public int iAktywneOkno = 4, iWybranaLekcja = 0;
+		public int iAktywneOkno = (int)Okna.LOGOWANIE, iWybranaLekcja = 0;
 		float czas = 0.0f, czas1 = 0.0f;
 		public int iIndex = 0, iFontSize = 20, iMnoznik = 8;
 		#endregion
@@ -93,7 +93,7 @@ namespace Pisanie_Bezwzrokowe
 					timer1.Interval = 100;
 					varMenu.DrawMenu(this.iAktywneOkno, this);
 					break;
-				case 1:
+				case (int)(Okna.MENU_KURS):
 					timer1.Interval = 100;
 					varMenu.DrawMenu(this.iAktywneOkno, this);
 					break;
@@ -120,7 +120,7 @@ namespace Pisanie_Bezwzrokowe
 				case (int)(Okna.LEKCJA):
 					// Re-run on every tick so the side statistics panel appears once iStatystykiX
 					// reaches 5, and the summary appears once bStart turns false.
-					WyswietlWybraneKontrolki(6);
+					WyswietlWybraneKontrolki((int)(Okna.LEKCJA));
 					varMenu.DrawMenu(this.iAktywneOkno, this);
 					// While the statistics panel is away from its resting Y of 132, the timer
 					// ticks every 50 ms to animate it. Once it rests, the timer slows to 200 ms.
@@ -344,7 +344,7 @@ namespace Pisanie_Bezwzrokowe
 		#region Eventy Gierka
 		private void Form1_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
 		{
-			if (iAktywneOkno == 2)
+			if (iAktywneOkno == (int)Okna.GIERKA)
 			{
 				sb.Append(e.KeyChar);
 				int j = 0;
@@ -568,7 +568,7 @@ namespace Pisanie_Bezwzrokowe
 		#region RozpocznijSprawdzian_MouseUp
 		private void RozpocznijSprawdzian_MouseUp(object sender, System.Windows.Forms.MouseEventArgs e)
 		{
-			this.iAktywneOkno = 7;
+			this.iAktywneOkno = (int)(Okna.SPRAWDZIAN);
 			UkryjNieaktywneKontrolki();
 			WyswietlWybraneKontrolki(iAktywneOkno);
 			this.Refresh();

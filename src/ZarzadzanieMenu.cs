@@ -14,15 +14,15 @@ namespace Pisanie_Bezwzrokowe
 			Graphics dc;
 			switch (iAktywneOkno)
 			{
-				case 0: //-----------------------menu głowne-----------
+				case (int)Okna.MENU_GLOWNE: //-----------------------menu głowne-----------
 					f1.varMenuGlowne.DrawMenuGlowne (f1.stringi, f1);
 					break;
 
-				case 1:	//---------------------menu kurs---------------
+				case (int)Okna.MENU_KURS:	//---------------------menu kurs---------------
 					f1.varMenuKurs.DrawMenuKurs (f1.stringi, f1);
 					break;
 
-				case 3:	//------------------ kontinki---------------------
+				case (int)Okna.STATYSTYKI:	//------------------ kontinki---------------------
 					// Clear the panel's drawing surface to the lesson background before the panel
 					// draws itself and copies the result to the screen.
 					dc = f1.PanelStat.GetDC ();
@@ -31,7 +31,7 @@ namespace Pisanie_Bezwzrokowe
 					f1.PanelStat.DrawDC ();
 					break;
 
-				case 4:
+				case (int)Okna.LOGOWANIE:
 					Graphics dc2 = f1.PanelLog.GetDC ();
 							dc2.Clear (f1.varEkranLekcji.clrTlo);
 						f1.PanelLog.Draw();
@@ -40,11 +40,11 @@ namespace Pisanie_Bezwzrokowe
 					break;
 					
 				
-				case 5://----------------Pomoc---------------------
+				case (int)Okna.POMOC://----------------Pomoc---------------------
 					f1.PanelPomoc.Draw ();
 					break;
 
-				case 6://-------------panel nowej lekcji------------
+				case (int)Okna.LEKCJA://-------------panel nowej lekcji------------
 					f1.varEkranLekcji.DrawPanel (f1);
 					break;
 
