@@ -27,7 +27,6 @@ namespace Pisanie_Bezwzrokowe
 		#region UserDeclarations
 		public String strStart = Application.StartupPath;
 		public int iAktywneOkno = (int)Okna.LOGOWANIE, iWybranaLekcja = 0;
-		float czas = 0.0f, czas1 = 0.0f;
 		public int iIndex = 0, iFontSize = 20, iMnoznik = 8;
 		#endregion
 

@@ -21,7 +21,6 @@ namespace Pisanie_Bezwzrokowe
 
 		public MenuGlowne(Form1 f1)
 		{
-			Bitmap bmpGora = new Bitmap("Graphics/mapa belka.png");
 		}
 		
 		/// <summary>

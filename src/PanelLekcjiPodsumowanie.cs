@@ -40,14 +40,10 @@ namespace Pisanie_Bezwzrokowe
         }
         public void LoadBitmap()
         {
-            Bitmap bmpX = new Bitmap("Graphics/podpowiedz.jpg");
-            bmp = bmpX;
-            Bitmap bmpX2 = new Bitmap("Graphics/okienkoopis.png");
-            bmpPodsumowanie = bmpX2;            
-            Bitmap bmpX5 = new Bitmap("Graphics/Logoobtevan.png");
-            bmpLogoObtevan = bmpX5;
-            Bitmap bmpX6 = new Bitmap("Graphics/Logoaktywni.gif");
-            bmpLogoAktywni = bmpX6;
+            bmp = new Bitmap("Graphics/podpowiedz.jpg");
+            bmpPodsumowanie = new Bitmap("Graphics/okienkoopis.png");
+            bmpLogoObtevan = new Bitmap("Graphics/Logoobtevan.png");
+            bmpLogoAktywni = new Bitmap("Graphics/Logoaktywni.gif");
             bmp.MakeTransparent(Color.White);                                                                                            
         }
  

@@ -9,8 +9,7 @@ namespace Pisanie_Bezwzrokowe
 	{
 		public void DrawMenu (int iAktywneOkno, Form1 f1)
 		{
-			// recWindow and case 2 have no use here; any other window index draws nothing.
-			Rectangle recWindow = new Rectangle (f1.Left + 5, f1.Top+30, 805, 630);
+			// The game window, which Form1 draws itself, and any index without a case draw nothing here.
 			Graphics dc;
 			switch (iAktywneOkno)
 			{
@@ -32,8 +31,8 @@ namespace Pisanie_Bezwzrokowe
 					break;
 
 				case (int)Okna.LOGOWANIE:
-					Graphics dc2 = f1.PanelLog.GetDC ();
-							dc2.Clear (f1.varEkranLekcji.clrTlo);
+					dc = f1.PanelLog.GetDC ();
+							dc.Clear (f1.varEkranLekcji.clrTlo);
 						f1.PanelLog.Draw();
 						f1.PanelLog.DrawDC ();
 						
