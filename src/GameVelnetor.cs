@@ -190,7 +190,7 @@ namespace Pisanie_Bezwzrokowe
 					bStrzal=false;
 					Rectangle rectLitZnika = new Rectangle(800-pntLitera[iC].X,spriteLitera.rectDestL[iC].Y-pntLitera[iC].Y,64,64);
 					dc.DrawImage(spriteLitera.PowierzchniaIdzie,rectLitZnika,spriteLitera.rect[26],GraphicsUnit.Pixel);
-					spriteLitera.rectDestL[iC].Y=50+(int)spriteLitera.Rand.Next(50);
+					spriteLitera.rectDestL[iC].Y=50+spriteLitera.Rand.Next(50);
 					
 					pntLitera[iC].Y=500;
 					// Jak zniknie litera w pionie, inkrementuj ilosc slow juz przejechanych,
@@ -204,11 +204,11 @@ namespace Pisanie_Bezwzrokowe
  						// word is picked and the whole word is lined up again.
  						pntLitera[iC].Y-=10;
 						// Random.Next(n) returns 0..n-1, so any word of the list can be picked.
-						iKolejneSlowko=(int)spriteLitera.Rand.Next(iLicznikSlowek);
+						iKolejneSlowko=spriteLitera.Rand.Next(iLicznikSlowek);
 						iKolejnyWyraz++;
 						// Every 5th finished word raises the speed level and the score multiplier
 						// by one.
-						if (Math.IEEERemainder((double)iKolejnyWyraz,5)==0)
+						if (Math.IEEERemainder(iKolejnyWyraz,5)==0)
 						{
 							iLevel++;
 							// inkrementuj jako mnoznik level trudnosci zaeznie od kolejnego slowa
@@ -227,7 +227,7 @@ namespace Pisanie_Bezwzrokowe
 
 				// Uaktualnij D przesuniecie liter (skal) w poziomie 
 				if (!bUpadek) // przy salcie kominiarza niedozwolone
-					pntLitera[iC].X+=(int)((iLevel*TimeDiff.Milliseconds/100));
+					pntLitera[iC].X+=iLevel*TimeDiff.Milliseconds/100;
 
 				// A letter that passed far beyond the left edge without being typed is recycled to
 				// its start slot.

@@ -23,7 +23,7 @@ namespace Pisanie_Bezwzrokowe
 		/// The seed is the current millisecond mod 100, so it lies between -50 and 50 and gives at
 		/// most 101 distinct sequences.
 		/// </summary>
-		public Random Rand = new Random(Convert.ToInt16(Math.IEEERemainder((double)DateTime.Now.Millisecond,100)));
+		public Random Rand = new Random(Convert.ToInt16(Math.IEEERemainder(DateTime.Now.Millisecond,100)));
 
 		public OpisSprajta()
 		{

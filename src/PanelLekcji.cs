@@ -308,9 +308,9 @@ namespace Pisanie_Bezwzrokowe
                     //ra, ga, ba sa zmyslnie  dobrane. zmiana odcienia podczesy pisania(za szybko)
                     {
                         clrTekst = Color.FromArgb(
-                            (int)(clrTekst.R > 5 ? clrTekst.R - 5 : clrTekst.R),
-                            (int)(clrTekst.G > 5 ? clrTekst.G - 5 : clrTekst.G),
-                            (int)(clrTekst.B > 5 ? clrTekst.B - 5 : clrTekst.B));
+                            clrTekst.R > 5 ? clrTekst.R - 5 : clrTekst.R,
+                            clrTekst.G > 5 ? clrTekst.G - 5 : clrTekst.G,
+                            clrTekst.B > 5 ? clrTekst.B - 5 : clrTekst.B);
 
                         //zwieksz gamme na pasku qnt trafien
                         if (f1.PanelLekcjiWprTekst.fLicznik<1)
@@ -359,9 +359,9 @@ namespace Pisanie_Bezwzrokowe
                     {
                         if (clrTekstDolny.B > 5)
                             clrTekstDolny = Color.FromArgb(
-                                (int)(clrTekstDolny.R > 5 ? clrTekstDolny.R - 5 : clrTekstDolny.R),
-                                (int)(clrTekstDolny.G > 5 ? clrTekstDolny.G - 5 : clrTekstDolny.G),
-                                (int)(clrTekstDolny.B > 5 ? clrTekstDolny.B - 5 : clrTekstDolny.B));
+                                clrTekstDolny.R > 5 ? clrTekstDolny.R - 5 : clrTekstDolny.R,
+                                clrTekstDolny.G > 5 ? clrTekstDolny.G - 5 : clrTekstDolny.G,
+                                clrTekstDolny.B > 5 ? clrTekstDolny.B - 5 : clrTekstDolny.B);
                         else
                             if (iKolejnaLinijka > 0)
                             {    //zmiana koloru statystyki w dol

@@ -26,7 +26,7 @@ namespace Pisanie_Bezwzrokowe
 			// The bitmap has to exist before dc is made from it, so this call must come before the
 			// next line.
 			LoadBitmap();
-			dc=Graphics.FromImage(bmp as Image);
+			dc=Graphics.FromImage(bmp);
 			}
 		
 		public void LoadBitmap()

@@ -21,7 +21,7 @@ namespace Pisanie_Bezwzrokowe
 			{
 			InitializeComponent();
 			LoadBitmap();
-			dc=Graphics.FromImage(bmp as Image);
+			dc=Graphics.FromImage(bmp);
 			}
 		
 		public void LoadBitmap()

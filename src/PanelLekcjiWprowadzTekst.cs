@@ -66,7 +66,7 @@ namespace Pisanie_Bezwzrokowe
 			iaRamka.SetGamma(1.0f, 
 				System.Drawing.Imaging.ColorAdjustType.Bitmap);
 			// Runs after LoadBitmap, which creates bmp.
-			dc=Graphics.FromImage(bmp as Image);
+			dc=Graphics.FromImage(bmp);
 			}
 		
 		public void LoadBitmap()

@@ -48,7 +48,7 @@ namespace Pisanie_Bezwzrokowe
 			
 			bmp = new Bitmap("Graphics/podpowiedz.jpg");
 			bmp.MakeTransparent(Color.White);
-			dc=Graphics.FromImage(bmp as Image);
+			dc=Graphics.FromImage(bmp);
 			LoadBitmap();
 			
 			cmOgolny = new ColorMatrix();

@@ -107,7 +107,7 @@ namespace Pisanie_Bezwzrokowe
 					if ((reader.NodeType == XmlNodeType.Element) && (reader.AttributeCount > 0))
 					{	
                         reader.MoveToNextAttribute();
-						string nazwa = reader.Name.ToString ();
+						string nazwa = reader.Name;
 
 						if (nazwa == strZnacznik)
 						{

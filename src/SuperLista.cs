@@ -79,7 +79,7 @@ namespace Pisanie_Bezwzrokowe
 					e.Bounds.Right - e.Bounds.Left, e.Bounds.Bottom - e.Bounds.Top);
 				
 
-				if((int)(e.State & (DrawItemState.Focus)) == 0)
+				if((e.State & DrawItemState.Focus) == 0)
 				{
 					e.Graphics.DrawImage (bmpPrzycisk, e.Bounds);
 					
