@@ -40,7 +40,7 @@ namespace Pisanie_Bezwzrokowe
 			spriteVelnetor = new OpisSprajta();
 			spriteVelnetor.PowierzchniaIdzie = new Bitmap("Graphics/_balon.png");
 			spriteVelnetor.PowierzchniaIdzie.MakeTransparent(Color.FromArgb(26,139,196));
-			spriteVelnetor.iAktualnaKlatka=0.0f;
+			spriteVelnetor.fAktualnaKlatka=0.0f;
 			spriteVelnetor.iWszystkieKlatki=3;
 			spriteVelnetor.iSzerokosc=128;
 			spriteVelnetor.iWysokosc=128;
@@ -50,7 +50,7 @@ namespace Pisanie_Bezwzrokowe
 			spriteLitera = new OpisSprajta();
 			spriteLitera.PowierzchniaIdzie = new Bitmap("Graphics/spritelitery.png");
 			spriteLitera.PowierzchniaIdzie.MakeTransparent(Color.Black);
-			spriteLitera.iAktualnaKlatka=0.0f;
+			spriteLitera.fAktualnaKlatka=0.0f;
 			spriteLitera.iWszystkieKlatki=27;
 			spriteLitera.iSzerokosc=48;
 			spriteLitera.iWysokosc=48;
@@ -60,7 +60,7 @@ namespace Pisanie_Bezwzrokowe
 			spriteChmury = new OpisSprajta();
 			spriteChmury.PowierzchniaIdzie = new Bitmap("Graphics/chmura.png");
 			spriteChmury.PowierzchniaIdzie.MakeTransparent(Color.White);
-			spriteChmury.iAktualnaKlatka=0;
+			spriteChmury.fAktualnaKlatka=0;
 			spriteChmury.iWszystkieKlatki=7;
 			spriteChmury.iSzerokosc=128;
 			spriteChmury.iWysokosc=128;
@@ -75,9 +75,9 @@ namespace Pisanie_Bezwzrokowe
 			Graphics dc = f1.PanelGra.GetDC();
 
 			// Animacja liter
-			if (spriteLitera.iAktualnaKlatka < spriteLitera.iWszystkieKlatki-1)
-				spriteLitera.iAktualnaKlatka++;
-			else spriteLitera.iAktualnaKlatka=0;
+			if (spriteLitera.fAktualnaKlatka < spriteLitera.iWszystkieKlatki-1)
+				spriteLitera.fAktualnaKlatka++;
+			else spriteLitera.fAktualnaKlatka=0;
 
 			// Nieruchomy balon kominiarza
 			Rectangle rectDest;
@@ -124,7 +124,7 @@ namespace Pisanie_Bezwzrokowe
 			//rysowanie chmur
 			for (int iC=0;iC<spriteChmury.iWszystkieKlatki;iC++)
 			{
-				spriteChmury.iAktualnaKlatka=iC;
+				spriteChmury.fAktualnaKlatka=iC;
 				spriteChmury.WyswietlSprajta(dc,spriteChmury.PowierzchniaIdzie,spriteChmury.rectDestL[iC],1.0f);
 			}
 
@@ -139,7 +139,7 @@ namespace Pisanie_Bezwzrokowe
 					// Only the first frame of the hit resets the balloon frame, and bUpadek stays
 					// true for the rest of the run.
 					if (!bUpadek)
-						spriteVelnetor.iAktualnaKlatka = 0;
+						spriteVelnetor.fAktualnaKlatka = 0;
 					bUpadek=true;
 				}
 			}
@@ -149,15 +149,15 @@ namespace Pisanie_Bezwzrokowe
 			{
 				if (bStrzal)
 				{
-					spriteVelnetor.iAktualnaKlatka = 1;
+					spriteVelnetor.fAktualnaKlatka = 1;
 				} 
 				// animacja kominiarza - gibanie sie w balonie
 				else {
-					spriteVelnetor.iAktualnaKlatka = 0;
+					spriteVelnetor.fAktualnaKlatka = 0;
 				}
 			} else
 			{
-				spriteVelnetor.iAktualnaKlatka = 2;
+				spriteVelnetor.fAktualnaKlatka = 2;
 			}
 			spriteVelnetor.WyswietlSprajta(dc,spriteVelnetor.PowierzchniaIdzie,rectDest,1.0f);
 

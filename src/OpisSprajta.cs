@@ -14,7 +14,7 @@ namespace Pisanie_Bezwzrokowe
 		public Rectangle[] rectDestL;
 		public int iSzerokosc;
 		public int iWysokosc;
-		public float iAktualnaKlatka;
+		public float fAktualnaKlatka;
 		public int iWszystkieKlatki;
 		public Bitmap PowierzchniaIdzie;
 		public int iPozycjaY;
@@ -51,32 +51,32 @@ namespace Pisanie_Bezwzrokowe
 		}
     
 		/// <summary>
-		/// iAdd 2 advances one frame per call. Above 2 it advances by 1/iAdd, so 4 means a new
+		/// fAdd 2 advances one frame per call. Above 2 it advances by 1/fAdd, so 4 means a new
 		/// frame every 4 calls. Below 2 the frame is left as set by the caller.
 		/// </summary>
-		public void WyswietlSprajta(Graphics dc,Bitmap bmp,Rectangle rectDest,float iAdd)
+		public void WyswietlSprajta(Graphics dc,Bitmap bmp,Rectangle rectDest,float fAdd)
 		{
-			// nie uzywajac iAdd mozemy normalnie animowac bez
+			// nie uzywajac fAdd mozemy normalnie animowac bez
 			// opoznien wprowadzanych przez tent kod
 
-    		if (iAdd==2.0f)
+    		if (fAdd==2.0f)
 			{
 				// bitmapa animacji *default prescale = wszystkie klatki
-				if (iAktualnaKlatka<iWszystkieKlatki-1)
-					iAktualnaKlatka+=1.0f;	// wyswietl nastepna klatke aktualizujac iAktKlatke
-				else iAktualnaKlatka=0;	// a jak nie ma kolejnych klatek to od nowa
+				if (fAktualnaKlatka<iWszystkieKlatki-1)
+					fAktualnaKlatka+=1.0f;	// wyswietl nastepna klatke aktualizujac fAktKlatke
+				else fAktualnaKlatka=0;	// a jak nie ma kolejnych klatek to od nowa
        		}  
 
-			if (iAdd>2.0f)
-			{	// gdy iAdd przekroczy 2, zaczyna wyswietlac klatki wolniej tj. w 
+			if (fAdd>2.0f)
+			{	// gdy fAdd przekroczy 2, zaczyna wyswietlac klatki wolniej tj. w 
 				// kazdym cyklu dodajac mniej niz jakis maly wutek
-				if (iAktualnaKlatka<iWszystkieKlatki-1)
-					iAktualnaKlatka+=1/iAdd;	//czesciami
-				else iAktualnaKlatka=0;	// a jak nie ma kolejnych klatek to od nowa
+				if (fAktualnaKlatka<iWszystkieKlatki-1)
+					fAktualnaKlatka+=1/fAdd;	//czesciami
+				else fAktualnaKlatka=0;	// a jak nie ma kolejnych klatek to od nowa
 			}
 
 			// wyswietl bitmape - uzywajac argumentu zapytania o anim, nie ma potrzeby gdy jest pusty
-			dc.DrawImage(bmp,rectDest,rect[Convert.ToInt16(iAktualnaKlatka)],GraphicsUnit.Pixel);
+			dc.DrawImage(bmp,rectDest,rect[Convert.ToInt16(fAktualnaKlatka)],GraphicsUnit.Pixel);
 		}
 
 		

@@ -76,7 +76,7 @@ namespace Pisanie_Bezwzrokowe
 			bmpRamka.MakeTransparent(Color.White);
 			
 			Reka1.PowierzchniaIdzie = new Bitmap("Graphics/reka1.png");
-			Reka1.iAktualnaKlatka = 0;
+			Reka1.fAktualnaKlatka = 0;
 			Reka1.iWszystkieKlatki = 15;
 			Reka1.iSzerokosc = 256;
 			Reka1.iWysokosc = 256;

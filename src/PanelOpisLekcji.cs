@@ -56,7 +56,7 @@ namespace Pisanie_Bezwzrokowe
             Reka.PowierzchniaIdzie = new Bitmap("Graphics/reka klawiatura.png");
             // The sprite's background colour is keyed out so only the hand is drawn.
             Reka.PowierzchniaIdzie.MakeTransparent(Color.FromArgb(0, 137, 202));
-            Reka.iAktualnaKlatka = 0;
+            Reka.fAktualnaKlatka = 0;
             Reka.iWszystkieKlatki = 6;
             Reka.iSzerokosc = 256;
             Reka.iWysokosc = 256;

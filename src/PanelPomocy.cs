@@ -54,7 +54,7 @@ namespace Pisanie_Bezwzrokowe
             #region Sprajt reki
 
             Reka.PowierzchniaIdzie = new Bitmap("Graphics/Reka mysli.png");
-            Reka.iAktualnaKlatka = 0;
+            Reka.fAktualnaKlatka = 0;
             Reka.iWszystkieKlatki = 8;
             Reka.iSzerokosc = 256;
             Reka.iWysokosc = 256;

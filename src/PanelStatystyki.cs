@@ -65,7 +65,7 @@ namespace Pisanie_Bezwzrokowe
             #region Sprajt reki
 
             Reka2.PowierzchniaIdzie = new Bitmap("Graphics/reka klapie.png");
-            Reka2.iAktualnaKlatka = 0;
+            Reka2.fAktualnaKlatka = 0;
             Reka2.iWszystkieKlatki = 8;
             Reka2.iSzerokosc = 256;
             Reka2.iWysokosc = 256;
