@@ -142,32 +142,32 @@ namespace Pisanie_Bezwzrokowe
             if (this.iIndex > -1)
             {
                 Font fnt10 = new Font("Verdana", 9.75f, FontStyle.Regular, GraphicsUnit.Point, ((System.Byte)(238)));
-                Font fnt14 = new Font("Verdana", 12f, FontStyle.Regular, GraphicsUnit.Point, ((System.Byte)(238)));
+                Font fnt12 = new Font("Verdana", 12f, FontStyle.Regular, GraphicsUnit.Point, ((System.Byte)(238)));
                 Brush br = Brushes.Gold;
                 Brush bc = Brushes.Silver;
 
                 dc.DrawString(f1.stringi.strPodpowiedzi[16], fnt10, br, 200, 20);
-                dc.DrawString(f1.stringi.strDaneUserow[f1.PanelLog.iIndex][0], fnt14, bc, 200, 40);
+                dc.DrawString(f1.stringi.strDaneUserow[f1.PanelLog.iIndex][0], fnt12, bc, 200, 40);
 
                 dc.DrawString(f1.stringi.strPodpowiedzi[24], fnt10, br, 200, 60);
-                dc.DrawString((this.iIndex + 1).ToString(), fnt14, bc, 200, 80);
+                dc.DrawString((this.iIndex + 1).ToString(), fnt12, bc, 200, 80);
 
                 dc.DrawString(f1.stringi.strPodpowiedzi[18], fnt10, br, 200, 110);
                 // Fields 11 to 15 of a lesson block are read as speed, accuracy, a value shown
                 // under label 15, a second accuracy, and a second label-15 value.
-                dc.DrawString(f1.stringi.strDaneUserow[f1.PanelLog.iIndex][11 + iIndex * iMnoznik] + " " + f1.stringi.strPodpowiedzi[2], fnt14, bc, 200, 130);
+                dc.DrawString(f1.stringi.strDaneUserow[f1.PanelLog.iIndex][11 + iIndex * iMnoznik] + " " + f1.stringi.strPodpowiedzi[2], fnt12, bc, 200, 130);
 
                 dc.DrawString(f1.stringi.strPodpowiedzi[19] + " (" + f1.stringi.strPodpowiedzi[28] + ")", fnt10, br, 200, 160);
-                dc.DrawString(f1.stringi.strDaneUserow[f1.PanelLog.iIndex][12 + iIndex * iMnoznik] + " " + f1.stringi.strPodpowiedzi[4], fnt14, bc, 200, 180);
+                dc.DrawString(f1.stringi.strDaneUserow[f1.PanelLog.iIndex][12 + iIndex * iMnoznik] + " " + f1.stringi.strPodpowiedzi[4], fnt12, bc, 200, 180);
 
                 dc.DrawString(f1.stringi.strPodpowiedzi[19] + " (" + f1.stringi.strPodpowiedzi[29] + ")", fnt10, br, 200, 210);
-                dc.DrawString(f1.stringi.strDaneUserow[f1.PanelLog.iIndex][14 + iIndex * iMnoznik] + " " + f1.stringi.strPodpowiedzi[4], fnt14, bc, 200, 230);
+                dc.DrawString(f1.stringi.strDaneUserow[f1.PanelLog.iIndex][14 + iIndex * iMnoznik] + " " + f1.stringi.strPodpowiedzi[4], fnt12, bc, 200, 230);
 
                 dc.DrawString(f1.stringi.strPodpowiedzi[15] + " (" + f1.stringi.strPodpowiedzi[28] + ")", fnt10, br, 200, 260);
-                dc.DrawString(f1.stringi.strDaneUserow[f1.PanelLog.iIndex][13 + iIndex * iMnoznik], fnt14, bc, 200, 280);
+                dc.DrawString(f1.stringi.strDaneUserow[f1.PanelLog.iIndex][13 + iIndex * iMnoznik], fnt12, bc, 200, 280);
 
                 dc.DrawString(f1.stringi.strPodpowiedzi[15] + " (" + f1.stringi.strPodpowiedzi[29] + ")", fnt10, br, 200, 310);
-                dc.DrawString(f1.stringi.strDaneUserow[f1.PanelLog.iIndex][15 + iIndex * iMnoznik], fnt14, bc, 200, 330);
+                dc.DrawString(f1.stringi.strDaneUserow[f1.PanelLog.iIndex][15 + iIndex * iMnoznik], fnt12, bc, 200, 330);
 
                 dc.DrawString(f1.stringi.strPodpowiedzi[25], fnt10, br, 200, 360);
 
@@ -177,24 +177,24 @@ namespace Pisanie_Bezwzrokowe
                     // 135 becomes 2 min 15 s.
                     short iMin = Convert.ToInt16(Math.Floor(Convert.ToDouble(f1.stringi.strDaneUserow[f1.PanelLog.iIndex][10 + iIndex * iMnoznik]) / 60));
                     short iSec = Convert.ToInt16(Convert.ToDouble(f1.stringi.strDaneUserow[f1.PanelLog.iIndex][10 + iIndex * iMnoznik]) - 60 * iMin);
-                    dc.DrawString(iMin.ToString() + " min " + iSec.ToString() + " s", fnt14, bc, 200, 380);
+                    dc.DrawString(iMin.ToString() + " min " + iSec.ToString() + " s", fnt12, bc, 200, 380);
                 }
                 catch
                 {
                     // On a value that will not parse, the lesson's own time field is set to "0" and
                     // zero time is shown.
                     f1.stringi.strDaneUserow[f1.PanelLog.iIndex][10 + iIndex * iMnoznik] = "0";
-                    dc.DrawString("0 min 0 s", fnt14, bc, 200, 380);
+                    dc.DrawString("0 min 0 s", fnt12, bc, 200, 380);
                 }
 
                 // Accuracy chart: base line at y = 190, bars 2 pixels wide, axis long enough for
                 // 110 bars.
-                int iStid = 480;
-                int iStidY = 190;
+                int ixO = 480;
+                int iyO = 190;
                 int iSzer = 2;
-                dc.DrawLine(Pens.Silver, new Point(iStid, iStidY), new Point(iStid, iStidY - 60));
-                dc.DrawLine(Pens.Silver, new Point(iStid, iStidY), new Point(iStid + iSzer * 110, iStidY));
-                dc.DrawString(f1.stringi.strPodpowiedzi[27], fnt10, Brushes.Silver, iStid, iStidY + 5);
+                dc.DrawLine(Pens.Silver, new Point(ixO, iyO), new Point(ixO, iyO - 60));
+                dc.DrawLine(Pens.Silver, new Point(ixO, iyO), new Point(ixO + iSzer * 110, iyO));
+                dc.DrawString(f1.stringi.strPodpowiedzi[27], fnt10, Brushes.Silver, ixO, iyO + 5);
                 for (int i = 0; i < ListaZaliczonych.iMaxIndex; i++)
                 {
                     int iWys;
@@ -233,28 +233,28 @@ namespace Pisanie_Bezwzrokowe
                     // others are yellow.
                     if (i != iIndex)
                     {
-                        dc.FillRectangle(Brushes.Yellow, iStid + i * iSzer, iStidY - iWysokosc, iSzer, iWysokosc);
+                        dc.FillRectangle(Brushes.Yellow, ixO + i * iSzer, iyO - iWysokosc, iSzer, iWysokosc);
                     }
                     else
                     {
-                        dc.FillRectangle(Brushes.Red, iStid + i * iSzer, iStidY - iWysokosc, iSzer, iWysokosc);
+                        dc.FillRectangle(Brushes.Red, ixO + i * iSzer, iyO - iWysokosc, iSzer, iWysokosc);
 
-                        dc.DrawLine(Pens.Silver, iStid + i * iSzer + iSzer / 2, iStidY - iWysokosc, iStid + (i + 5) * iSzer, iStidY - 55);
-                        dc.DrawLine(Pens.Silver, iStid + (i + 15) * iSzer, iStidY - 55, iStid + (i + 5) * iSzer, iStidY - 55);
-                        dc.DrawString(iWys.ToString(), fnt10, Brushes.Gold, iStid + (i + 10) * iSzer, iStidY - 70);
+                        dc.DrawLine(Pens.Silver, ixO + i * iSzer + iSzer / 2, iyO - iWysokosc, ixO + (i + 5) * iSzer, iyO - 55);
+                        dc.DrawLine(Pens.Silver, ixO + (i + 15) * iSzer, iyO - 55, ixO + (i + 5) * iSzer, iyO - 55);
+                        dc.DrawString(iWys.ToString(), fnt10, Brushes.Gold, ixO + (i + 10) * iSzer, iyO - 70);
                     }
-                    dc.DrawRectangle(Pens.Silver, iStid + i * iSzer, iStidY - iWysokosc, iSzer, iWysokosc);
+                    dc.DrawRectangle(Pens.Silver, ixO + i * iSzer, iyO - iWysokosc, iSzer, iWysokosc);
 
                 }
 
-                iStid = 480;
+                ixO = 480;
                 // Speed chart reuses the same layout 100 pixels higher, with its base line at y =
                 // 90.
-                iStidY = 90;
+                iyO = 90;
                 iSzer = 2;
-                dc.DrawLine(Pens.Silver, new Point(iStid, iStidY), new Point(iStid, iStidY - 60));
-                dc.DrawLine(Pens.Silver, new Point(iStid, iStidY), new Point(iStid + iSzer * 110, iStidY));
-                dc.DrawString(f1.stringi.strPodpowiedzi[26], fnt10, Brushes.Silver, iStid, iStidY + 5);
+                dc.DrawLine(Pens.Silver, new Point(ixO, iyO), new Point(ixO, iyO - 60));
+                dc.DrawLine(Pens.Silver, new Point(ixO, iyO), new Point(ixO + iSzer * 110, iyO));
+                dc.DrawString(f1.stringi.strPodpowiedzi[26], fnt10, Brushes.Silver, ixO, iyO + 5);
                 for (int i = 0; i < ListaZaliczonych.iMaxIndex; i++)
                 {
                     int iWys;
@@ -279,21 +279,21 @@ namespace Pisanie_Bezwzrokowe
                     int iWysokosc = iWys / 5;
                     if (i != iIndex)
                     {
-                        dc.FillRectangle(Brushes.Yellow, iStid + i * iSzer, iStidY - iWysokosc, iSzer, iWysokosc);
+                        dc.FillRectangle(Brushes.Yellow, ixO + i * iSzer, iyO - iWysokosc, iSzer, iWysokosc);
                     }
                     else
                     {
-                        dc.FillRectangle(Brushes.Red, iStid + i * iSzer, iStidY - iWysokosc, iSzer, iWysokosc);
+                        dc.FillRectangle(Brushes.Red, ixO + i * iSzer, iyO - iWysokosc, iSzer, iWysokosc);
 
-                        dc.DrawLine(Pens.Silver, iStid + i * iSzer + iSzer / 2, iStidY - iWysokosc, iStid + (i + 5) * iSzer, iStidY - 55);
-                        dc.DrawLine(Pens.Silver, iStid + (i + 15) * iSzer, iStidY - 55, iStid + (i + 5) * iSzer, iStidY - 55);
-                        dc.DrawString(iWys.ToString(), fnt10, Brushes.Gold, iStid + (i + 10) * iSzer, iStidY - 70);
+                        dc.DrawLine(Pens.Silver, ixO + i * iSzer + iSzer / 2, iyO - iWysokosc, ixO + (i + 5) * iSzer, iyO - 55);
+                        dc.DrawLine(Pens.Silver, ixO + (i + 15) * iSzer, iyO - 55, ixO + (i + 5) * iSzer, iyO - 55);
+                        dc.DrawString(iWys.ToString(), fnt10, Brushes.Gold, ixO + (i + 10) * iSzer, iyO - 70);
                     }
-                    dc.DrawRectangle(Pens.Silver, iStid + i * iSzer, iStidY - iWysokosc, iSzer, iWysokosc);
+                    dc.DrawRectangle(Pens.Silver, ixO + i * iSzer, iyO - iWysokosc, iSzer, iWysokosc);
 
                 }
                 fnt10.Dispose();
-                fnt14.Dispose();
+                fnt12.Dispose();
             }
             
 
