@@ -29,7 +29,7 @@ namespace Pisanie_Bezwzrokowe
         public float fGammaB = 0;
         public float fGammaC = 0;
         private bool bCreated = false;
-        private Font fnt14 = new Font("Courier New", 12);
+        private Font fntCourier = new Font("Courier New", 12);
         private Font fnt12 = new Font("Verdana", 12);
 
         public Panel(Form1 f)
@@ -57,7 +57,7 @@ namespace Pisanie_Bezwzrokowe
                 bmpLogoPlay.Dispose();
                 bmpRamka.Dispose();
                 fnt12.Dispose();
-                fnt14.Dispose();
+                fntCourier.Dispose();
                 iaBmp.Dispose();
             }
             base.Dispose(disposing);

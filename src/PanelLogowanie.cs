@@ -105,10 +105,10 @@ namespace Pisanie_Bezwzrokowe
 			Rectangle dRectRamka = new Rectangle(13,8,290,375);
 			Rectangle dRectRamkaStat = new Rectangle(320,8,440,375);
 			
-			Rectangle Aplikuj2 = 
+			Rectangle dRectReka = 
 				new Rectangle(430,0,400,400);
 			
-			Reka1.WyswietlSprajta(dc,Reka1.PowierzchniaIdzie,Aplikuj2,2);
+			Reka1.WyswietlSprajta(dc,Reka1.PowierzchniaIdzie,dRectReka,2);
 			
 			dc.DrawImage(bmpRamkaP,dRectRamkaStat,0,0,
 					bmpRamkaP.Width,

@@ -11,7 +11,7 @@ namespace Pisanie_Bezwzrokowe
     public class PanelOpisLekcji : UserControl
     {
         private Bitmap bmp = null;
-        private Bitmap bmpKeys = null;
+        private Bitmap bmpRamka = null;
         OpisSprajta Reka = null;
         private Graphics Maindc;
         private Graphics dc;
@@ -48,7 +48,7 @@ namespace Pisanie_Bezwzrokowe
             {
                 ClearMemory();
             }
-            bmpKeys = new Bitmap("Graphics/okienkoopis.png");
+            bmpRamka = new Bitmap("Graphics/okienkoopis.png");
 
 
             // Sprajt
@@ -69,7 +69,7 @@ namespace Pisanie_Bezwzrokowe
         }
         public void ClearMemory()
         {
-            bmpKeys.Dispose();
+            bmpRamka.Dispose();
             Reka.Dispose();
             bIsClear = true;
         }
@@ -96,7 +96,7 @@ namespace Pisanie_Bezwzrokowe
            
            // The hand is drawn before the frame so the half-transparent frame lies over it.
            Reka.WyswietlSprajta(dc, Reka.PowierzchniaIdzie, rCel2, 2.01f);
-            dc.DrawImage(bmpKeys, rCel, 0, 0, bmpKeys.Width, bmpKeys.Height, GraphicsUnit.Pixel, iaOgolny);
+            dc.DrawImage(bmpRamka, rCel, 0, 0, bmpRamka.Width, bmpRamka.Height, GraphicsUnit.Pixel, iaOgolny);
 
 
 
@@ -128,7 +128,7 @@ namespace Pisanie_Bezwzrokowe
                 Maindc.Dispose();
             dc.Dispose();
             bmp.Dispose();
-            bmpKeys.Dispose();
+            bmpRamka.Dispose();
             Reka.Dispose();
             iaOgolny.Dispose();
             base.Dispose(disposing);
