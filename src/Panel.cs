@@ -92,7 +92,7 @@ namespace Pisanie_Bezwzrokowe
         }
 
         /// <summary>
-        /// Metoda rysuj¹ca obrazek na ekranie
+        /// Metoda rysująca obrazek na ekranie
         /// </summary>
         public void Draw()
         {
@@ -139,7 +139,7 @@ namespace Pisanie_Bezwzrokowe
                 dc.DrawString(f1.stringi.strAbout[k], fnt12, sb, 400 - 10 * f1.stringi.strAbout[k].Length / 2, 120 + k * 20);
                 sb.Dispose();
             }
-            //Wywietlanie linii tekstu po znaczku.
+            //Wyświetlanie linii tekstu po znaczku.
             if (iFaza == 0)
             {
                 sbLocal = new StringBuilder();
@@ -170,7 +170,7 @@ namespace Pisanie_Bezwzrokowe
             }
         }
         /// <summary>
-        /// Wyœwietla logo Obtevan
+        /// Wyświetla logo Obtevan
         /// </summary>
         private void WyswietlLogo()
         {

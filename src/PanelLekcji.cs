@@ -44,8 +44,8 @@ namespace Pisanie_Bezwzrokowe
         /// </summary>
         public int iStatystyki2Y = -345, iStatystyki2X = 640;
         /// <summary>
-        /// clrTekst, clrTekstDolny and clrTekstStatystyka fade by 5 per channel each frame. Line
-        /// 160 resets the lower two to white, so each finished line fades in again.
+        /// clrTekst, clrTekstDolny and clrTekstStatystyka fade by 5 per channel each frame.
+        /// ObslugaNapisu resets the lower two to white, so each finished line fades in again.
         /// </summary>
         public Color clrTekst = Color.FromArgb(76, 173, 218); private Color clrTekstDolny = Color.FromArgb(76, 173, 218), clrTekstStatystyka = Color.FromArgb(76, 173, 218);
         private Pen penPulse;
@@ -99,7 +99,7 @@ namespace Pisanie_Bezwzrokowe
             f1.PanelLekcjiStatPo.CyfrowyPasekSzybkosc.Width=70;
             f1.PanelLekcjiStatPo.CyfrowyPasekSzybkosc.strTitle = f1.stringi.strPodpowiedzi[1];
             f1.PanelLekcjiStatPo.CyfrowyPasekSzybkosc.strAfterValue = f1.stringi.strPodpowiedzi[2];
-            // The multiplier 5 here matches the division by 5 at line 408.
+            // The multiplier 5 here matches the division by 5 in PanelStatystykiPo.
             f1.PanelLekcjiStatPo.CyfrowyPasekSzybkosc.fMultiplikator = 5;
 
             f1.PanelLekcjiStatPo.CyfrowyPasekTrafienia.Left=85;
@@ -151,7 +151,7 @@ namespace Pisanie_Bezwzrokowe
 
                 if (iStatystykiX < 5)
                     iStatystykiX += krok;
-                // Needs an exact 5, which holds only because line 109 clamps it.
+                // Needs an exact 5, which holds only because the clamp below sets it.
                 if (iStatystykiX == 5)
                     if (iStatystyki2Y < 132)
                         iStatystyki2Y += krok;

@@ -75,7 +75,7 @@ namespace Pisanie_Bezwzrokowe
         }
 
         /// <summary>
-        /// Metoda rysuj¹ca obrazek na ekranie
+        /// Metoda rysująca obrazek na ekranie
         /// </summary>
         public void Draw(int iY)
         {

@@ -72,7 +72,7 @@ namespace Pisanie_Bezwzrokowe
             bIsClear = true;
         }
         /// <summary>
-        /// Metoda rysuj¹ca obrazek na ekranie
+        /// Metoda rysująca obrazek na ekranie
         /// </summary>
         public void Draw()
         {
@@ -121,7 +121,7 @@ namespace Pisanie_Bezwzrokowe
             this.f1 = f;
         }
         /// <summary>
-        /// Wype³nienie listy podpowiedzi tytu³ami tematów pomocy.
+        /// Wypełnienie listy podpowiedzi tytułami tematów pomocy.
         /// </summary>
         public void WypelnijListe()
         {
